@@ -1,0 +1,10 @@
+    using System.Windows.Forms;
+    using Microsoft.Win32;
+
+namespace AxKoDrawLib
+{
+/// <summary>
+/// Zoom-change handlers must match this signature; e holds the event's data.
+/// </summary>
+public delegate void _DKoDrawEvents_OnZoomChangedEventHandler(object sender, _DKoDrawEvents_OnZoomChangedEvent e);
+}
