@@ -1,0 +1,14 @@
+#!/bin/bash
+# Builds everything: the native stand-ins (gcc), then every project of Veltetec.sln.
+#   ./build.sh        build only
+#   ./build.sh test   build, then run the tests with xunit.runner.console under Mono (Xvfb when no display)
+set -e
+cd "$(dirname "$0")"
+make -s -C stubs/native
+dotnet build Veltetec.sln -c Release -nologo -v q -clp:ErrorsOnly
+if [ "$1" = test ]; then
+  export MONO_IOMAP=all
+  runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+  x=""; [ -z "$DISPLAY" ] && x="xvfb-run -a -s -screen\ 0\ 1280x1024x24"
+  eval $x mono "$runner" tests/bin/Release/Tests.dll -parallel none -noshadow
+fi

@@ -1,0 +1,10 @@
+#!/bin/bash
+# Starts a program from out/ under Mono, inside Xvfb when no display is set.
+#   ./run.sh          the main program (out/Veltetec.exe)
+#   ./run.sh ocr ARGS the OCR program (out/OCR/OCR.exe)
+cd "$(dirname "$0")/out"
+export MONO_IOMAP=all
+exe=Veltetec.exe
+if [ "$1" = ocr ]; then shift; cd OCR; exe=OCR.exe; fi
+if [ -z "$DISPLAY" ]; then exec xvfb-run -a -s "-screen 0 1280x1024x24" mono $exe "$@"; fi
+exec mono $exe "$@"
