@@ -878,4 +878,22 @@ namespace Veltetec
                 base.DefWndProc(ref m);
         }
     }
+
+    /// <summary>
+    /// A button of the Clip tool bar: one image, shown in every state, and a tip.
+    /// </summary>
+    public class ToolButton : Veltetec.oComponent2.oButton
+    {
+        public ToolButton()
+        {
+            this.Size = new Size(28, 22);
+            this.BackgroundImageLayout = ImageLayout.Center;
+        }
+
+        public Image BtnImage
+        {
+            get { return this.ImageDefault; }
+            set { this.ImageDefault = this.ImageOver = this.ImageDown = this.ImageDsiable = value; }
+        }
+    }
 }

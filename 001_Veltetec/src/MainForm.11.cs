@@ -5,13 +5,11 @@ using System.Runtime.InteropServices;
 using System.Timers;
 using System.Threading;
 using System.Runtime.Serialization.Formatters.Binary;
-using MyCamProgram;
 using System.IO;
 using System.Net.Sockets;
 using System.Windows.Forms;
 
 using System.Drawing.Printing;
-using LDWebHost;
 using System.Runtime.Serialization.Json;
 using System.Drawing;
 using Microsoft.Win32;
@@ -23,7 +21,6 @@ using Workbook = Microsoft.Office.Interop.Excel.Workbook;
 using Microsoft.Office.Interop.Outlook;
 using Veltetec.oComponent;
 using Veltetec.oComponent2;
-using oPhotoAlbum2;
 using AxKoDrawLib;
 
 namespace Veltetec

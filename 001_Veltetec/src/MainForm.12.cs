@@ -8,39 +8,16 @@ namespace Veltetec
 {
     public partial class MainForm : Form
     {
-        private AdSetForm fmCamAdSet;
-        private ContinueSnapForm csf;
 
-        private TrackBar tbLED;
-        public Veltetec.oComponent2.oButton btSnap;
-        public ComboBox cbScanVideoRes;
-        public ComboBox cbStilRes;
 
-        private Label label2;
-        public PictureBox pbScan;
 
-        private string pdfDir;
-        private string pidDir;
-        private string ocrDir;
-        private string recordDir;
-        private string bCheck;
-        private int powerlineVal;
-        private int backLight;
-        private int targetLight;
 
-        public static MainForm._SOFTWARE sw;
 
-        public bool bRecordAudio;
 
-        public bool bFindAudioDev;
 
-        public MainForm._DOC doc;
 
-        private int AllPic=999;
 
-        private bool bAudioRecord;
 
-        private string[,] Measured_output;
         /// <summary>
         /// Splits one measurement record on "\r" into numbered lines and writes it as a row of the
         /// results table. Line 1 is the product, line 2 is read but not used, line 3 is "type=NN",

@@ -497,5 +497,96 @@ namespace Veltetec
                 MsgFromIni2(26);//请选择测量尺值
             }
         }
+
+        /// <summary>
+        /// Flags the row of the active marker, whose tag id heads the list the control returns.
+        /// </summary>
+        void StartSetHeaderFlag()
+        {
+            int tid;
+            if (int.TryParse(wnds.KoWindows[0].KoGetDemarcate().Split('\n')[0].Split(',')[0], out tid))
+            {
+                Idflag = tid;
+            }
+            SetMesureFlag();
+        }
+
+        /// <summary>
+        /// Moves the flag to the row of marker Idflag; btnRmoveDemarcate_Click refuses flagged rows.
+        /// </summary>
+        void SetMesureFlag()
+        {
+            foreach (DataGridViewRow row in frf.DemarcateGridView.Rows)
+            {
+                row.HeaderCell.Value = row.Cells[0].Value != null && row.Cells[0].Value.ToString() == Idflag.ToString() ? "√" : null;
+            }
+        }
+
+        /// <summary>
+        /// The row of the active marker is drawn in red.
+        /// </summary>
+        void DemarcateGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex >= 0 && frf.DemarcateGridView.Rows[e.RowIndex].HeaderCell.Value != null)
+            {
+                e.CellStyle.ForeColor = System.Drawing.Color.Red;
+            }
+        }
+
+        /// <summary>
+        /// The real length must be a positive number; the name may hold no comma or line break,
+        /// which separate the fields of the control's marker list.
+        /// </summary>
+        void DemarcateGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridViewCell cell = frf.DemarcateGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            string text = cell.Value == null ? "" : cell.Value.ToString();
+            float size;
+            if (e.ColumnIndex == 2 && text != "" && !(float.TryParse(text, out size) && size > 0))
+            {
+                cell.Value = "";
+                MsgFromIni2(36);
+            }
+            else if (e.ColumnIndex == 3)
+            {
+                cell.Value = text.Replace(",", " ").Replace("\r", " ").Replace("\n", " ");
+            }
+        }
+
+        /// <summary>
+        /// While the real length is edited, its text box takes only a number.
+        /// </summary>
+        void DemarcateGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            e.Control.KeyPress -= this.btnSetDemarcate_KeyPress;
+            if (frf.DemarcateGridView.CurrentCell.ColumnIndex == 2)
+            {
+                e.Control.KeyPress += this.btnSetDemarcate_KeyPress;
+            }
+        }
+
+        /// <summary>
+        /// Key filter of the size entered for the marker: digits, one decimal point and editing keys.
+        /// </summary>
+        void btnSetDemarcate_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+            string dot = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            e.Handled = !char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar)
+                && !(dot.IndexOf(e.KeyChar) >= 0 && tb != null && !tb.Text.Contains(dot));
+        }
+
+        /// <summary>
+        /// The unit of new markers follows the checked button: µm 3, mm 0, cm 1, inch 2, the
+        /// mapping MesureSetting reads back.
+        /// </summary>
+        void OnrdSetMesureSizeChanged(object sender, EventArgs e)
+        {
+            if (!((RadioButton)sender).Checked) return;
+            if (sender == frf.rdSetMesureSize1) SetMesureSize = 3;
+            else if (sender == frf.rdSetMesureSize2) SetMesureSize = 0;
+            else if (sender == frf.rdSetMesureSize3) SetMesureSize = 1;
+            else if (sender == frf.rdSetMesureSize4) SetMesureSize = 2;
+        }
     }
 }

@@ -13,7 +13,6 @@ using Veltetec.oComponent2;
 using Excel = Microsoft.Office.Interop.Excel;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Word = Microsoft.Office.Interop.Word;
-using Veltetec.PaEye;
 
 #endregion
 namespace Veltetec
@@ -562,6 +561,17 @@ namespace Veltetec
             public int snapMode;
             public int scanResolution;
             public int videoIndex;
+            public int dwVPidVid, iFoundDevice, iIndexV, iIndexA, LedValue, DspSettingMode;
+            public int lCurPreviewWidth, lCurPreviewHeight, lCurStillWidth, lCurStillHeight;
+            public int Max4_3SnapWidth, Max4_3SnapHeight, Max16_9SnapWidth, Max16_9SnapHeight;
+            public string szAudioMainKey, szAudioSubKey1, szAudioSubKey2;
+            public string szSnapFileExt, szSnapFileDir, szSnapFilePath;
+            public string szRecordFileDir, szRecordFileName, szRecordFileExt, szRecordFilePath;
+            public oDshow.VIEW_MODE ViewMode;
+            public IntPtr hwndVideo;
+            public Rectangle rcRgn, rcDest;
+            public Guid guidCurPreviewFormat, guidCurStillFormat;
+            public bool bEnumFromScale, bExExpSupported, bOcrSupported;
         }
         /// <summary>
         /// Name and version strings of the program; the version strings feed the window title in
@@ -577,6 +587,11 @@ namespace Veltetec
             public string VerSub2;
             public string VerExt;
             public string IniFileName;
+            public string SettingFilePath, LangFileName, AppCopyRight, AppIconPath, AppLogoPath, AppProductName;
+            public string CompanyLogoPath, CompanyName, CompanyNameFull, LimitedPassword, LimitedPasswordSW, WebSite;
+            public string fullMenu1, fullMenu2, fullMenu3, fullMenu4, szfmtMJPG, szfmtYUY2;
+            public string[] FolderNames;
+            public Font CurFont;
 
         }
         
@@ -588,6 +603,15 @@ namespace Veltetec
             public bool rePreview;
             public bool smallResolution;   
             public int  PreCurRes; 
+            public _MOUSE ms;
+        }
+        /// <summary>
+        /// Cursors and last mouse position while the preview is dragged.
+        /// </summary>
+        struct _MOUSE
+        {
+            public Cursor curDown, curUp;
+            public int posx, posy;
         }
         /// <summary>
         /// Index of the board currently in use plus a flag word.
@@ -596,6 +620,8 @@ namespace Veltetec
         {
             public int docIndex;
             public int flag;
+            public string[] FileDirs;
+            public string FilePath;
         }
         
         /// <summary>

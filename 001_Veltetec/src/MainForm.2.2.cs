@@ -6,6 +6,7 @@ namespace Veltetec
     using System.Globalization;
     using System.IO;
     using System.Windows.Forms;
+    using Veltetec.oComponent2;
 
     public partial class MainForm : Form
     {
@@ -60,12 +61,12 @@ namespace Veltetec
                 // filled, so the lists reflect the active pin.
                 oDshow.oDshow_SetMediaType(oDshow.guidPinCategory_CAPTURE, dev.guidCurPreviewFormat, dev.lCurPreviewWidth, dev.lCurPreviewHeight, false);
                 oDshow.oDshow_SetMediaType(oDshow.guidPinCategory_STILL, dev.guidCurStillFormat, dev.lCurStillWidth, dev.lCurStillHeight, false);
-                this.sw.fullMenu1 = oLang.oReadLangFromIni("Others", "FullMenu1");
-                this.sw.fullMenu2 = oLang.oReadLangFromIni("Others", "FullMenu2");
-                this.sw.fullMenu3 = oLang.oReadLangFromIni("Others", "FullMenu3");
-                this.sw.fullMenu4 = oLang.oReadLangFromIni("Others", "FullMenu4");
-                oDshow.oDshow_SetFullScreenMenuLang(this.sw.fullMenu1, this.sw.fullMenu2, this.sw.fullMenu3, this.sw.fullMenu4, 0, "");
-                oDshow.oDshow_SetUserFormatString(true, this.sw.szfmtYUY2, this.sw.szfmtMJPG);
+                sw.fullMenu1 = oLang.oReadLangFromIni("Others", "FullMenu1");
+                sw.fullMenu2 = oLang.oReadLangFromIni("Others", "FullMenu2");
+                sw.fullMenu3 = oLang.oReadLangFromIni("Others", "FullMenu3");
+                sw.fullMenu4 = oLang.oReadLangFromIni("Others", "FullMenu4");
+                oDshow.oDshow_SetFullScreenMenuLang(sw.fullMenu1, sw.fullMenu2, sw.fullMenu3, sw.fullMenu4, 0, "");
+                oDshow.oDshow_SetUserFormatString(true, sw.szfmtYUY2, sw.szfmtMJPG);
                 oDshow.oDshow_EnumMediaType2ComBox(oDshow.guidPinCategory_CAPTURE, IntPtr.Zero, this.cbScanVideoRes.Handle);
                 if (dev.bEnumFromScale)
                 {
@@ -115,8 +116,8 @@ namespace Veltetec
             // Files are listed under the user's Documents folder, in a subfolder named after the
             // application title.
             string my = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            string tmpVideoPath = my + @"\" + this.sw.AppMainTilte;
-            this.otv.EnumDrives(tmpVideoPath, this.sw.AppMainTilte);
+            string tmpVideoPath = my + @"\" + sw.AppMainTilte;
+            this.otv.EnumDrives(tmpVideoPath, sw.AppMainTilte);
         }
 
         public void Tread_LoadDoc()
@@ -236,7 +237,7 @@ namespace Veltetec
         public DialogResult MsgFromIni(int indexMsgIni, MessageBoxButtons Bts)
         {
             string res = oLang.oReadLangFromIni("MessageBox", indexMsgIni.ToString());
-            return MessageBox.Show(res, this.sw.AppMainTilte, Bts);
+            return MessageBox.Show(res, sw.AppMainTilte, Bts);
         }
 
         public int MsgFromIni2(int indexMsgIni)
@@ -304,22 +305,22 @@ namespace Veltetec
             switch (szLCID)
             {
                 case "0x0404.ini":
-                    this.sw.CurFont = new Font("MingLiU", base.Font.Size, base.Font.Style);
+                    sw.CurFont = new Font("MingLiU", base.Font.Size, base.Font.Style);
                     break;
 
                 case "0x0411.ini":
-                    this.sw.CurFont = new Font("ms mincho", base.Font.Size, base.Font.Style);
+                    sw.CurFont = new Font("ms mincho", base.Font.Size, base.Font.Style);
                     break;
 
                 case "0x0804.ini":
-                    this.sw.CurFont = new Font("宋体", base.Font.Size, base.Font.Style);
+                    sw.CurFont = new Font("宋体", base.Font.Size, base.Font.Style);
                     break;
 
                 case "0x0409.ini":
                 case "0x0419.ini":
                 case "0x041D.ini":
                 case "0x0407.ini":
-                    this.sw.CurFont = new Font("Arial", base.Font.Size, base.Font.Style);
+                    sw.CurFont = new Font("Arial", base.Font.Size, base.Font.Style);
                     break;
 
                 case "99999":
@@ -328,7 +329,7 @@ namespace Veltetec
             }
             // The setting is read again here, so a value just written for "99999" takes effect in
             // this same run.
-            this.sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, @"Lang\"), oLang.oReadStringFromIni("Micro Cam", "Language", AppDomain.CurrentDomain.BaseDirectory + "Setting.ini"), this, this.sw.CurFont);
+            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, @"Lang\"), oLang.oReadStringFromIni("Micro Cam", "Language", AppDomain.CurrentDomain.BaseDirectory + "Setting.ini"), this, sw.CurFont);
             // The handler is detached while the labels are replaced, so relabeling does not run
             // the filter. The combo box must already hold at least five items.
             this.cbFileTypeFilter.SelectedIndexChanged -= new EventHandler(this.cbFileTypeFilter_SelectedIndexChanged);
@@ -340,7 +341,7 @@ namespace Veltetec
             this.cbFileTypeFilter.SelectedIndexChanged += new EventHandler(this.cbFileTypeFilter_SelectedIndexChanged);
             foreach (AxKoDrawLib.AxKoDraw koCtrl in this.wnds.KoWindows)
             {
-                koCtrl.KoSetLanguageFile(Path.Combine(Application.StartupPath, @"Lang\" + this.sw.LangFileName));
+                koCtrl.KoSetLanguageFile(Path.Combine(Application.StartupPath, @"Lang\" + sw.LangFileName));
             }
         }
 

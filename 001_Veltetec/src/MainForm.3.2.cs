@@ -8,13 +8,11 @@ using System.Security;
 using System.Diagnostics;
 using System.Resources;
 
-using Veltetec.oDraw2;
 using Veltetec.oComponent2;
 using Veltetec.oComponent;
 using Veltetec;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
-using Decoder;
 using System.Xml.Xsl;
 using Veltetec.oPhotoAlbum2;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -32,44 +30,15 @@ namespace Veltetec
 
         #region Form Component
 
-        public oTreeView otv;
-        private ListView lvDoc;
-        private ComboBox cbFileTypeFilter;
-        private TabPage tabpDoc;
-        private TabControl tabMain;
-
-        private System.Windows.Forms.Panel pnSnap;
-
-        private TrackBar tbLED;
-        private CheckBox ckLedOn;
-        private Panel pnStdTool2;
-        private TabControl tabDEdit;
 
 
-        private ToolStripMenuItem mnSetting;
-        private ToolStripMenuItem mnLanguage;
-        private ToolStripMenuItem tsmnChinesePRC;
-        private ToolStripMenuItem tsmnChineseTai;
-        private ToolStripMenuItem tsmnEgnlish;
-        private ToolStripMenuItem tsmnJapanese;
-        private ToolStripMenuItem tsmnAbout;
-        private Button btProp;
-        private Button btResolution;
-        private ToolStripMenuItem tsmnSweden;
-        private ToolStripMenuItem tsmnDeutsch;
-        private ToolStripMenuItem tsmnRussian;
-        private TrackBar tbBacklightComp;
-        public ComboBox cbPowerline;
-        public PictureBox pbScan;
-        private TrackBar tbDocColorCurves;
-        private TrackBar tbDocTextadd;
-        private ToolStripMenuItem tsmnHelp;
+
+
 
         #endregion
 
         #region event function
 
-        private int LedCur;
 
         public void txtBacklightCompControl_TextValueChaned(object sender, EventArgs e)
         {
@@ -141,12 +110,6 @@ namespace Veltetec
             txtDocTextAddControl.Text = tbDocTextadd.Value.ToString();
         }
         #endregion
-        private Veltetec.oComponent.NumTextBox txtBacklightCompControl;
-        private Veltetec.oComponent.NumTextBox txtLedControl;
-        private Veltetec.oComponent.NumTextBox txtDocColorCurves;
-        private Veltetec.oComponent.NumTextBox txtDocTextAddControl;
-        private _DEVICE dev;
-        public static _SOFTWARE sw;
         #region others
         //------------------------------- common ---------------------
 

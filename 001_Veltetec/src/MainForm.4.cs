@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Net.Mail;
 using System.Messaging;
 
-using oComponent;
 using AxKoDrawLib;
-using oPhotoAlbum;
 
 namespace Veltetec {
     public partial class MainForm : System.Windows.Forms.Form {

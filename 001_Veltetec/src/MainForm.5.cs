@@ -1,22 +1,12 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using office;
-using oDeviceID;
 using System.Resources;
 using win = System.Windows.Forms;//---避免难题！
-using Office;
 using Excel = Microsoft.Office.Interop.Excel;
 using Veltetec.oComponent2;
-using Veltetec.oFiles;
-using Veltetec.oWindows;
-using Veltetec.oImage;
-using Veltetec.oShape;
 using Veltetec.oPhotoAlbum2;
 using Veltetec;
-using EnumDevicesLib;
-using Decoder;
-using AutoFocusLua;
 using Uvc8M;
 namespace Veltetec
 {
@@ -718,5 +708,35 @@ namespace Veltetec
                 oDshow.Proc.Gain.CurFlags, tbGain.Handle, txtGainControl.Handle, IntPtr.Zero);
         }
         #endregion
+
+        /// <summary>
+        /// Reads the size chosen in a resolution list ("640 × 480") into w and h, and the format
+        /// chosen in a format list into format. A list that is null, or an entry that does not
+        /// parse, leaves its values as they are.
+        /// </summary>
+        private void cbGetSelectedMediaType(ComboBox fmt, ComboBox res, ref Guid format, ref int w, ref int h)
+        {
+            if (fmt != null && fmt.SelectedIndex >= 0)
+            {
+                format = fmt.Text == sw.szfmtYUY2 ? oDshow.guidMediaType_YUY2 : oDshow.guidMediaType_MJPG;
+            }
+            string[] wh = res == null ? new string[0] : res.Text.Split('×');
+            int x, y;
+            if (wh.Length == 2 && int.TryParse(wh[0].Trim(), out x) && int.TryParse(wh[1].Trim(), out y))
+            {
+                w = x;
+                h = y;
+            }
+        }
+
+        /// <summary>
+        /// The camera zooms only at preview sizes up to 1024 × 768 (the rule of the wireless
+        /// camera's size list), so the live tabs offer the zoom bar only then; on the document tab
+        /// the bar zooms the boards.
+        /// </summary>
+        private void FuncEnableUvcHardware(int w, int h)
+        {
+            pnZoom.Visible = tabMain.SelectedTab == tabpDoc || w * h <= 1024 * 768;
+        }
     }
 }

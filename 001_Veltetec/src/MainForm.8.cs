@@ -6,7 +6,6 @@ using System.Drawing;
 using AxKoDrawLib;
 using System.IO;
 using System.IO.Ports;
-using oPhotoAlbum2;
 using System.Drawing.Printing;
 
 namespace Veltetec

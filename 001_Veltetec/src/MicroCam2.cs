@@ -393,6 +393,7 @@ namespace Veltetec
                 case LockedStyle.Selected:
                     LockSelectedWindow(); break;
                 case LockedStyle.AllAuto:
+                case LockedStyle.IndividualSyn:
                     LockAllWindow(); break;
             }
             // lockedStyle is stored before the operation set is rebuilt, because
@@ -520,7 +521,17 @@ namespace Veltetec
 
     }
 
-    public enum LockedStyle { None, Selected, AllAuto };
+    public enum LockedStyle { None, Selected, AllAuto, IndividualSyn };
+
+    /// <summary>
+    /// Messages the album posts to the main window: the file list has finished loading, and the
+    /// list is to be reloaded.
+    /// </summary>
+    public enum MessageConst
+    {
+        WM_SENDMSG2PARENT = oAlbum.oAlbum_MSG.WM_ADDITEMS_FINISHED,
+        WM_SENDREFRESH = oAlbum.oAlbum_MSG.WM_ADDITEMS_REFRESH
+    }
 
 #endregion
     }
@@ -967,6 +978,43 @@ namespace Veltetec
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
+        }
+    }
+
+    /// <summary>
+    /// 关于: the program's logo, name, version, company, copyright and web site.
+    /// </summary>
+    public class AboutForm : System.Windows.Forms.Form
+    {
+        public AboutForm()
+        {
+            MainForm._SOFTWARE sw = MainForm.sw;
+            Label lbInfo = new Label();
+            lbInfo.Dock = DockStyle.Fill;
+            lbInfo.Padding = new Padding(12);
+            lbInfo.Text = String.Format("{0:s} Ver{1:s}.{2:s}{3:s}{4:s}{5:s}\r\n\r\n{6:s}\r\n{7:s}\r\n{8:s}", sw.AppMainTilte, sw.VerMajor, sw.VerMinor,
+                sw.VerSub1, sw.VerSub2, sw.VerExt, sw.CompanyNameFull, sw.AppCopyRight, sw.WebSite);
+            Button btOK = new Button();
+            btOK.Text = "OK";
+            btOK.DialogResult = DialogResult.OK;
+            btOK.Dock = DockStyle.Bottom;
+            this.Controls.Add(lbInfo);
+            this.Controls.Add(btOK);
+            if (File.Exists(sw.AppLogoPath))
+            {
+                PictureBox pbLogo = new PictureBox();
+                pbLogo.Dock = DockStyle.Top;
+                pbLogo.SizeMode = PictureBoxSizeMode.Zoom;
+                pbLogo.Image = Image.FromFile(sw.AppLogoPath);
+                this.Controls.Add(pbLogo);
+            }
+            this.AcceptButton = btOK;
+            this.Text = oLang.oReadLangFromIni("MainForm", "Text_tsmnAbout");
+            if (sw.CurFont != null) this.Font = sw.CurFont;
+            this.ClientSize = new Size(360, 240);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = this.MinimizeBox = this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
         }
     }
 }

@@ -1,6 +1,4 @@
 using AxKoDrawLib;
-using KoPhotoAlbumLib;
-using oPhotoAlbum2;
 using Veltetec.oComponent;
 using Veltetec.oComponent2;
 using System;

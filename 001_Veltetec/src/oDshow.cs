@@ -42,9 +42,9 @@ namespace Veltetec
         /// usual arguments.
         /// </summary>
         [DllImport("oDshow.dll")]
-        public static extern bool oDshow_SetMediaType(System.Guid guidPinCategory, System.Guid guidFormat, int lWidth, int lHeight, bool bRun);
+        public static extern bool oDshow_SetMediaType(System.Guid guidPinCategory, System.Guid guidFormat, int lWidth, int lHeight, bool bRun = false);
         [DllImport("oDshow.dll")]
-        public static extern bool oDshow_SetMediaTypeFromComBox(System.Guid guidPinCategory, IntPtr hwndComBoxFmt, IntPtr hwndComBoxRes, bool bRun);
+        public static extern bool oDshow_SetMediaTypeFromComBox(System.Guid guidPinCategory, IntPtr hwndComBoxFmt, IntPtr hwndComBoxRes, bool bRun = false);
         [DllImport("oDshow.dll")]
         public static extern bool oDshow_RefreshRes2ComBox(System.Guid guidPinCategory, IntPtr hwndFormatComBox, IntPtr hwndResComBox);
 
@@ -184,6 +184,14 @@ namespace Veltetec
         /// </summary>
         public static Guid guidMediaType_YUY2 = new Guid("32595559-0000-0010-8000-00AA00389B71");
         public static Guid guidMediaType_MJPG = new Guid("47504A4D-0000-0010-8000-00AA00389B71");
+        /// <summary>
+        /// Property flags passed as lFlags and kept in Val.CurFlags: 1 automatic, 2 manual.
+        /// </summary>
+        public const int PROP_AUTO = 1, PROP_MANUAL = 2;
+        public static class TVFlags
+        {
+            public const int Manual = PROP_MANUAL;
+        }
         /// <summary>
         /// pVal is filled by the library in the field order of Val, so that struct's layout must
         /// not change.

@@ -19,6 +19,9 @@ namespace AxKoDrawLib
             this.parent = parent;
         }
 
+        void KoDrawLib._DKoDrawEvents.OnCreateDemarcate(int id, int screen_length) { OnCreateDemarcate(id, screen_length, 0, 0); }
+        void KoDrawLib._DKoDrawEvents.OnRButtonUP(int x, int y, int nFlags) { OnRButtonUP(x, y, nFlags, 0); }
+
         public virtual void OnCreateDemarcate(int id, int screen_length, int image_w, int image_h)
         {
             AxKoDrawLib._DKoDrawEvents_OnCreateDemarcateEvent e = new AxKoDrawLib._DKoDrawEvents_OnCreateDemarcateEvent(id, screen_length, image_w, image_h);

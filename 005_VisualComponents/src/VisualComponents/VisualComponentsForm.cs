@@ -801,6 +801,7 @@ namespace VisualComponents
 
 		protected override void OnClosed(EventArgs e)
 		{
+			base.OnClosed(e);
 			if (components != null) 
 				components.Dispose();
 
