@@ -7,7 +7,6 @@ cd "$(dirname "$0")"
 make -s -C stubs/native
 dotnet build Veltetec.sln -c Release -nologo -v q -clp:ErrorsOnly
 if [ "$1" = test ]; then
-  export MONO_IOMAP=all
   runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
   x=""; [ -z "$DISPLAY" ] && x="xvfb-run -a -s -screen\ 0\ 1280x1024x24"
   eval $x mono "$runner" tests/bin/Release/Tests.dll -parallel none -noshadow

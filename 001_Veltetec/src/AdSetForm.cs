@@ -91,7 +91,7 @@ namespace Veltetec
 			InitializeComponent();
 			// This runs after InitializeComponent so the controls exist before their text is
 			// loaded from the language files.
-			oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), MainForm.sw.LangFileName, this, MainForm.sw.CurFont);
+			oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), MainForm.sw.LangFileName, this, MainForm.sw.CurFont);
 			// This sets the title after the language load, so this key decides the caption.
 			this.Text = oLang.oReadLangFromIni("AdSetForm", "Text_AdSetForm");
 		}

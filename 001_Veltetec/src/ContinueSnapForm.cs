@@ -35,7 +35,7 @@ namespace Veltetec
 			InitializeComponent();
 			// Runs after InitializeComponent so the translated texts replace the designer
 			// defaults.
-			oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), MainForm.sw.LangFileName, this, MainForm.sw.CurFont);
+			oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), MainForm.sw.LangFileName, this, MainForm.sw.CurFont);
 			this.Text = oLang.oReadLangFromIni("ContinueSnapForm", "Text_ContinueSnapForm");
 		}
 

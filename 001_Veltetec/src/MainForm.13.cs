@@ -148,9 +148,9 @@ namespace Veltetec
             sw.CompanyName = ((System.Reflection.AssemblyTrademarkAttribute)Attribute.GetCustomAttribute(ExeAsm, typeof(System.Reflection.AssemblyTrademarkAttribute))).Trademark;
             sw.CompanyNameFull = ((System.Reflection.AssemblyCompanyAttribute)Attribute.GetCustomAttribute(ExeAsm, typeof(System.Reflection.AssemblyCompanyAttribute))).Company;
 
-            sw.AppIconPath = Application.StartupPath + "\\Res\\" + sw.AppMainTilte + ".ico";
-            sw.AppLogoPath = Application.StartupPath + "\\Res\\" + sw.AppMainTilte + ".ico";
-            sw.CompanyLogoPath = Application.StartupPath + "\\Res\\" + sw.CompanyName + ".png";
+            sw.AppIconPath = Application.StartupPath + "/Res/" + sw.AppMainTilte + ".ico";
+            sw.AppLogoPath = Application.StartupPath + "/Res/" + sw.AppMainTilte + ".ico";
+            sw.CompanyLogoPath = Application.StartupPath + "/Res/" + sw.CompanyName + ".png";
             sw.WebSite = "http://www.camvendor.example/";
             sw.AppCopyRight = ((System.Reflection.AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(ExeAsm, typeof(System.Reflection.AssemblyCopyrightAttribute))).Copyright;
 
@@ -184,7 +184,7 @@ namespace Veltetec
                 // CreateDirectory failing is only reported, and the path is kept anyway.
                 if (!System.IO.Directory.Exists(doc.FileDirs[i]))
                 {
-                    doc.FileDirs[i] = strMyDocumentPath + "\\" + sw.AppMainTilte + "\\" + sw.FolderNames[i];
+                    doc.FileDirs[i] = strMyDocumentPath + "/" + sw.AppMainTilte + "/" + sw.FolderNames[i];
                     try
                     {
                         System.IO.Directory.CreateDirectory(doc.FileDirs[i]);

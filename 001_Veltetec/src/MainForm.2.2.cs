@@ -116,7 +116,7 @@ namespace Veltetec
             // Files are listed under the user's Documents folder, in a subfolder named after the
             // application title.
             string my = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            string tmpVideoPath = my + @"\" + sw.AppMainTilte;
+            string tmpVideoPath = my + @"/" + sw.AppMainTilte;
             this.otv.EnumDrives(tmpVideoPath, sw.AppMainTilte);
         }
 
@@ -329,7 +329,7 @@ namespace Veltetec
             }
             // The setting is read again here, so a value just written for "99999" takes effect in
             // this same run.
-            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, @"Lang\"), oLang.oReadStringFromIni("Micro Cam", "Language", AppDomain.CurrentDomain.BaseDirectory + "Setting.ini"), this, sw.CurFont);
+            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, @"Lang/"), oLang.oReadStringFromIni("Micro Cam", "Language", AppDomain.CurrentDomain.BaseDirectory + "Setting.ini"), this, sw.CurFont);
             // The handler is detached while the labels are replaced, so relabeling does not run
             // the filter. The combo box must already hold at least five items.
             this.cbFileTypeFilter.SelectedIndexChanged -= new EventHandler(this.cbFileTypeFilter_SelectedIndexChanged);
@@ -341,7 +341,7 @@ namespace Veltetec
             this.cbFileTypeFilter.SelectedIndexChanged += new EventHandler(this.cbFileTypeFilter_SelectedIndexChanged);
             foreach (AxKoDrawLib.AxKoDraw koCtrl in this.wnds.KoWindows)
             {
-                koCtrl.KoSetLanguageFile(Path.Combine(Application.StartupPath, @"Lang\" + sw.LangFileName));
+                koCtrl.KoSetLanguageFile(Path.Combine(Application.StartupPath, @"Lang/" + sw.LangFileName));
             }
         }
 
@@ -350,7 +350,7 @@ namespace Veltetec
             // The 14-digit yyyyMMddHHmmss name has one-second resolution, so two recordings
             // started in the same second get the same path.
             string szRecordFileName = DateTime.Now.ToString("yyyyMMddHHmmss");
-            dev.szRecordFilePath = dev.szRecordFileDir + @"\" + szRecordFileName + dev.szRecordFileExt;
+            dev.szRecordFilePath = dev.szRecordFileDir + @"/" + szRecordFileName + dev.szRecordFileExt;
             oDshow.oDshow_SetRecordProp(0, false, null, null, 0, 0);
             // The rotate buttons, selection and preview resolution stay locked for the length of
             // the recording.

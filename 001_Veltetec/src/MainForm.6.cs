@@ -217,7 +217,7 @@ namespace Veltetec{
             if (!b8MSnap)
             {
 
-                SoundPlayer player = new SoundPlayer(Application.StartupPath + @"\Res\SnapVoice.wav");
+                SoundPlayer player = new SoundPlayer(Application.StartupPath + @"/Res/SnapVoice.wav");
 
                 player.Play();
 
@@ -573,7 +573,7 @@ namespace Veltetec{
 
                 // The cursor file is loaded with a path relative to the working directory, not to
                 // Application.StartupPath.
-                pre.ms.curDown = new System.Windows.Forms.Cursor(".\\Res\\SmallHandCursor.cur");
+                pre.ms.curDown = new System.Windows.Forms.Cursor("./Res/SmallHandCursor.cur");
 
                 pbScan.Cursor = pre.ms.curDown;
 
@@ -722,7 +722,7 @@ namespace Veltetec{
 
                 // The record file name is the start time to the second, with no check for an
                 // existing file.
-                dev.szRecordFilePath = dev.szRecordFileDir + "\\" + str + dev.szRecordFileExt;
+                dev.szRecordFilePath = dev.szRecordFileDir + "/" + str + dev.szRecordFileExt;
 
                 oDshow.oDshow_SetRecordProp(0, false, null, null, 0, 0);
 

@@ -952,7 +952,7 @@ namespace Veltetec
                 ProcessStartInfo info = new ProcessStartInfo();
                 // The tool is started from the OCR folder under the application's folder. Start
                 // errors are shown in a message box.
-                info.FileName = Application.StartupPath + @"\OCR\OCR.exe";
+                info.FileName = Application.StartupPath + @"/OCR/OCR.exe";
                 info.Arguments = builder.ToString();
                 if (this.HiddenOCR)
                 {

@@ -264,7 +264,7 @@ namespace Veltetec
             string strArguments = "/s \"" + Application.StartupPath + "\\OCR\\VisualComponentsX.dll\"";
             Process.Start("regsvr32.exe", strArguments);
 
-            string cmd1 = Application.StartupPath + @"\Res\ocr.jpg";
+            string cmd1 = Application.StartupPath + @"/Res/ocr.jpg";
             string cmd2 = sw.LangFileName;
             // The first argument is an opaque token that RunCmd passes through unchanged.
             string[] cmd = { "bjdcbxl33-#3", cmd1, "NO", "NO", cmd2 };
@@ -301,11 +301,11 @@ namespace Veltetec
             sw.LangFileName = "0x0804.ini";
             // oInitUILang may return a different file name than the one requested. The returned
             // name is the one stored and saved.
-            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), sw.LangFileName, this, sw.CurFont);
+            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), sw.LangFileName, this, sw.CurFont);
 
             foreach (AxKoDraw koDraw in wnds.KoWindows)
             {
-                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang\\") + "0x0804.ini");
+                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang/") + "0x0804.ini");
             }
 
             // Saves the language under the application's section, so it is used again on the next
@@ -350,11 +350,11 @@ namespace Veltetec
             sw.CurFont = new System.Drawing.Font("MingLiU", this.Font.Size, this.Font.Style);
 
             sw.LangFileName = "0x0404.ini";
-            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), sw.LangFileName, this, sw.CurFont);
+            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), sw.LangFileName, this, sw.CurFont);
 
             foreach (AxKoDraw koDraw in wnds.KoWindows)
             {
-                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang\\") + "0x0404.ini");
+                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang/") + "0x0404.ini");
             }
 
             oLang.WritePrivateProfileString(sw.AppMainTilte, "Language", sw.LangFileName, sw.SettingFilePath);
@@ -413,11 +413,11 @@ namespace Veltetec
             sw.CurFont = new System.Drawing.Font("Arial", this.Font.Size, this.Font.Style);
 
             sw.LangFileName = "0x0409.ini";
-            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), sw.LangFileName, this, sw.CurFont);
+            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), sw.LangFileName, this, sw.CurFont);
 
             foreach (AxKoDraw koDraw in wnds.KoWindows)
             {
-                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang\\") + "0x0409.ini");
+                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang/") + "0x0409.ini");
             }
           
             oLang.WritePrivateProfileString(sw.AppMainTilte, "Language", sw.LangFileName, sw.SettingFilePath);
@@ -476,11 +476,11 @@ namespace Veltetec
             sw.CurFont = new System.Drawing.Font("ms mincho", this.Font.Size, this.Font.Style);
 
             sw.LangFileName = "0x0411.ini";
-            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), sw.LangFileName, this, sw.CurFont);
+            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), sw.LangFileName, this, sw.CurFont);
 
             foreach (AxKoDraw koDraw in wnds.KoWindows)
             {
-                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang\\") + "0x0411.ini");
+                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang/") + "0x0411.ini");
             }
 
             oLang.WritePrivateProfileString(sw.AppMainTilte, "Language", sw.LangFileName, sw.SettingFilePath);
@@ -533,11 +533,11 @@ namespace Veltetec
             sw.CurFont = new System.Drawing.Font("Arial", this.Font.Size, this.Font.Style);
 
             sw.LangFileName = "0x041D.ini";
-            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), sw.LangFileName, this, sw.CurFont);
+            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), sw.LangFileName, this, sw.CurFont);
 
             foreach (AxKoDraw koDraw in wnds.KoWindows)
             {
-                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang\\") + "0x041D.ini");
+                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang/") + "0x041D.ini");
             }
 
             oLang.WritePrivateProfileString(sw.AppMainTilte, "Language", sw.LangFileName, sw.SettingFilePath);
@@ -581,11 +581,11 @@ namespace Veltetec
             sw.CurFont = new System.Drawing.Font("Arial", this.Font.Size, this.Font.Style);
 
             sw.LangFileName = "0x0407.ini";
-            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), sw.LangFileName, this, sw.CurFont);
+            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), sw.LangFileName, this, sw.CurFont);
 
             foreach (AxKoDraw koDraw in wnds.KoWindows)
             {
-                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang\\") + "0x0407.ini");
+                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang/") + "0x0407.ini");
             }
 
             oLang.WritePrivateProfileString(sw.AppMainTilte, "Language", sw.LangFileName, sw.SettingFilePath);
@@ -628,11 +628,11 @@ namespace Veltetec
             sw.CurFont = new System.Drawing.Font("Arial", this.Font.Size, this.Font.Style);
 
             sw.LangFileName = "0x0419.ini";
-            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), sw.LangFileName, this, sw.CurFont);
+            sw.LangFileName = oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), sw.LangFileName, this, sw.CurFont);
 
             foreach (AxKoDraw koDraw in wnds.KoWindows)
             {
-                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang\\") + "0x0419.ini");
+                koDraw.KoSetLanguageFile(Path.Combine(Application.StartupPath, "Lang/") + "0x0419.ini");
             }
 
             oLang.WritePrivateProfileString(sw.AppMainTilte, "Language", sw.LangFileName, sw.SettingFilePath);

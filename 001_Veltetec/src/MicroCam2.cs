@@ -964,7 +964,7 @@ namespace Veltetec
             // the designer texts of the controls that have just been created.
             this.InitializeComponent();
             //加载多语言界面
-            oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), MainForm.sw.LangFileName,
+            oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), MainForm.sw.LangFileName,
                 this, MainForm.sw.CurFont);
 
             // The title is read separately after the UI language is loaded, so it replaces the

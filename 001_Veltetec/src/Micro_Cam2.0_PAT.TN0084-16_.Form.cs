@@ -255,7 +255,7 @@ namespace Veltetec {
                 case (int)MESSAGE.WM_AUDIOSNAP: {
                         // Plays the snap sound from Res under the startup folder. Play returns at
                         // once without waiting for the sound to finish.
-                        System.Media.SoundPlayer player = new System.Media.SoundPlayer(System.Windows.Forms.Application.StartupPath + "\\Res\\SnapVoice.wav");
+                        System.Media.SoundPlayer player = new System.Media.SoundPlayer(System.Windows.Forms.Application.StartupPath + "/Res/SnapVoice.wav");
                         player.Play();
                     }
                     return;
@@ -460,10 +460,10 @@ namespace Veltetec {
                 // The German manual is opened only for language file 0x0407.ini. Every other
                 // language gets the English one. A failure to open the file is ignored.
                 if (sw.LangFileName == "0x0407.ini") {
-                    string tempPath = Application.StartupPath + @"\help\software manaul Micro Cam User Manual GERMAN.PDF.pdf";
+                    string tempPath = Application.StartupPath + @"/help/software manaul Micro Cam User Manual GERMAN.PDF.pdf";
                     System.Diagnostics.Process.Start(tempPath);
                 } else {
-                    string tempPath = Application.StartupPath + @"\help\software manaul Micro Cam User Manual ENGLISH.PDF.pdf";
+                    string tempPath = Application.StartupPath + @"/help/software manaul Micro Cam User Manual ENGLISH.PDF.pdf";
                     System.Diagnostics.Process.Start(tempPath);
                 }
             }

@@ -75,16 +75,16 @@ namespace Veltetec
             switch (string.Format("0x{0:x4}.ini", CultureInfo.CurrentCulture.LCID))
             {
                 case "0x0411.ini":
-                    str = oLang.oReadStringFromIni("ProgramRunShow", "Japanese", Application.StartupPath + "\\Setting.ini");
+                    str = oLang.oReadStringFromIni("ProgramRunShow", "Japanese", Application.StartupPath + "/Setting.ini");
                     break;
                 case "0x0804.ini":
-                    str = oLang.oReadStringFromIni("ProgramRunShow", "ChinesePRC", Application.StartupPath + "\\Setting.ini");
+                    str = oLang.oReadStringFromIni("ProgramRunShow", "ChinesePRC", Application.StartupPath + "/Setting.ini");
                     break;
                 case "0x0404.ini":
-                    str = oLang.oReadStringFromIni("ProgramRunShow", "ChineseTai", Application.StartupPath + "\\Setting.ini");
+                    str = oLang.oReadStringFromIni("ProgramRunShow", "ChineseTai", Application.StartupPath + "/Setting.ini");
                     break;
                 default:
-                    str = oLang.oReadStringFromIni("ProgramRunShow", "Egnlish", Application.StartupPath + "\\Setting.ini");
+                    str = oLang.oReadStringFromIni("ProgramRunShow", "Egnlish", Application.StartupPath + "/Setting.ini");
                     break;
             }
             // The message box blocks, so the other window is raised only after it is dismissed.

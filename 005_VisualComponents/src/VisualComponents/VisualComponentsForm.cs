@@ -571,7 +571,7 @@ namespace VisualComponents
             {
                 string FileName = DateTime.Now.ToString("yyyyMMddHHmmss");
                 string FileType = ".rtf";
-                string PutFolderName = FolderName + "\\";
+                string PutFolderName = FolderName + "/";
                 // Must be set before SendMessage, because DefWndProc reads it.
                 DocumentPath = PutFolderName + FileName + FileType;
                 synthesizeIfNeed();
@@ -894,7 +894,7 @@ namespace VisualComponents
            if (filename == "0x0404.ini") 
            {
 			   Font font = new Font("宋体", this.Font.Size, this.Font.Style);
-			   Veltetec.oComponent2.oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), filename, this, font);
+			   Veltetec.oComponent2.oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), filename, this, font);
    			   msgLang = MessagesLanguageEnum.ML_ChineseTaiwan; 
 		       recLang = "English,ChineseTaiwan";
                
@@ -903,7 +903,7 @@ namespace VisualComponents
            {
 
                Font font = new Font("宋体", this.Font.Size, this.Font.Style);
-			   Veltetec.oComponent2.oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), filename, this, font);
+			   Veltetec.oComponent2.oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), filename, this, font);
    			   msgLang = MessagesLanguageEnum.ML_Japanese; 
 		       recLang = "Japanese,English";
            }
@@ -911,14 +911,14 @@ namespace VisualComponents
            {
                
                Font font = new Font("宋体", this.Font.Size, this.Font.Style);
-               Veltetec.oComponent2.oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), filename, this, font);
+               Veltetec.oComponent2.oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), filename, this, font);
                msgLang = MessagesLanguageEnum.ML_English;
                recLang = "English";
            }
            else if (filename == "0x0804.ini") 
            {
                       Font font = new Font("宋体", this.Font.Size, this.Font.Style);
-			   Veltetec.oComponent2.oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang\\"), filename, this, font);
+			   Veltetec.oComponent2.oLang.oInitUILang(Path.Combine(Application.StartupPath, "Lang/"), filename, this, font);
    			   msgLang = MessagesLanguageEnum.ML_ChinesePRC; 
 		       recLang = "ChinesePRC,English";
 
