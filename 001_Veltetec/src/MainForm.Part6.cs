@@ -104,6 +104,7 @@ namespace Veltetec
             this.lbVideoRes.Size = new System.Drawing.Size(65, 12);
             this.lbVideoRes.TabIndex = 0;
             this.lbVideoRes.Text = "视频分辨率";
+            this.gbScanMode.BackColor = System.Drawing.Color.Black;
             this.gbScanMode.Controls.Add(this.btSaveScannerMode);
             this.gbScanMode.Controls.Add(this.rdScanPhotoMode);
             this.gbScanMode.Controls.Add(this.btContinueFocus);
@@ -114,7 +115,6 @@ namespace Veltetec
             this.gbScanMode.Controls.Add(this.obtTrigAutoFocus);
             this.gbScanMode.Controls.Add(this.btProp);
             this.gbScanMode.Controls.Add(this.btResolution);
-            this.gbScanMode.BackColor = System.Drawing.Color.Black;
             this.gbScanMode.Location = new System.Drawing.Point(2, 295);
             this.gbScanMode.Name = "gbScanMode";
             this.gbScanMode.Size = new System.Drawing.Size(183, 190);
@@ -481,9 +481,9 @@ namespace Veltetec
             this.btCounterclockwise.TabIndex = 8;
             this.btCounterclockwise.TabStop = false;
             this.btCounterclockwise.ToolTipText = "逆时针旋转";
+            this.pnScanClient.BackColor = System.Drawing.Color.Black;
             this.pnScanClient.Controls.Add(this.lbRecordTime);
             this.pnScanClient.Controls.Add(this.pbScan);
-            this.pnScanClient.BackColor = System.Drawing.Color.Black;
             this.pnScanClient.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnScanClient.Location = new System.Drawing.Point(0, 0);
             this.pnScanClient.Name = "pnScanClient";
@@ -610,6 +610,7 @@ namespace Veltetec
             this.pnSnap.Name = "pnSnap";
             this.pnSnap.Size = new System.Drawing.Size(460, 28);
             this.pnSnap.TabIndex = 71;
+            this.pnPosition.BackColor = System.Drawing.Color.Black;
             this.pnPosition.Controls.Add(this.btPicLast);
             this.pnPosition.Controls.Add(this.btPicNext);
             this.pnPosition.Controls.Add(this.pnScanClient);
@@ -617,7 +618,6 @@ namespace Veltetec
             this.pnPosition.Controls.Add(this.pnDoc2);
             this.pnPosition.Controls.Add(this.pnDoc3);
             this.pnPosition.Controls.Add(this.pnDoc4);
-            this.pnPosition.BackColor = System.Drawing.Color.Black;
             this.pnPosition.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnPosition.Location = new System.Drawing.Point(195, 88);
             this.pnPosition.Name = "pnPosition";

@@ -64,7 +64,13 @@ static MonoObject *si_call(const char *name, int n, void **args)
     m = k ? mono_class_get_method_from_name(k, name, n) : NULL;
     if (!m) return NULL;
     r = mono_runtime_invoke(m, NULL, args, &exc);
-    if (exc) { fprintf(stderr, "stand-in: NativeUi.Ui.%s threw\n", name); return NULL; }
+    if (exc) {
+        MonoString *t = mono_object_to_string(exc, NULL);
+        char *u = t ? mono_string_to_utf8(t) : NULL;
+        fprintf(stderr, "stand-in: NativeUi.Ui.%s threw %s\n", name, u ? u : "");
+        mono_free(u);
+        return NULL;
+    }
     return r;
 }
 
