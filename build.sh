@@ -7,7 +7,10 @@ cd "$(dirname "$0")"
 make -s -C stubs/native
 dotnet build Veltetec.sln -c Release -nologo -v q -clp:ErrorsOnly
 if [ "$1" = test ]; then
-  runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+  # The runner sits beside the tests, so that Application.StartupPath is the folder holding the
+  # program's data files and stand-ins, as it is for out/Veltetec.exe.
+  cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/* tests/bin/Release/ 2>/dev/null || true
+  runner=tests/bin/Release/xunit.console.exe
   x=""; [ -z "$DISPLAY" ] && x="xvfb-run -a -s -screen\ 0\ 1280x1024x24"
   eval $x mono "$runner" tests/bin/Release/Tests.dll -parallel none -noshadow
 fi

@@ -9,8 +9,8 @@ class FreConfig
 {
 	public static string GetDllFolder()
 	{
-        // The trailing backslash is harmless here, because Path.Combine does not double it.
-        return Application.StartupPath + "\\";
+        // The trailing separator is harmless here, because Path.Combine does not double it.
+        return Application.StartupPath + "/";
 
 	}
 

@@ -2,6 +2,7 @@
  * WinForms controls by window handle and posts window messages, through Mono's embedding API.
  * The stand-ins run inside the mono process, which supplies the mono_* symbols. */
 #define _GNU_SOURCE
+#include <pthread.h>
 #include <mono/jit/jit.h>
 #include <mono/metadata/assembly.h>
 #include <mono/metadata/class.h>
@@ -63,7 +64,9 @@ static MonoObject *si_call(const char *name, int n, void **args)
     k = mono_class_from_name(si_image, "NativeUi", "Ui");
     m = k ? mono_class_get_method_from_name(k, name, n) : NULL;
     if (!m) return NULL;
+    fprintf(stderr,"DBG call %s from %lx dom=%p\n",name,(long)pthread_self(),(void*)mono_domain_get());
     r = mono_runtime_invoke(m, NULL, args, &exc);
+    fprintf(stderr,"DBG call %s done %lx\n",name,(long)pthread_self());
     if (exc) {
         MonoString *t = mono_object_to_string(exc, NULL);
         char *u = t ? mono_string_to_utf8(t) : NULL;
