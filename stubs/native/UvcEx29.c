@@ -50,7 +50,7 @@ int Ex29_OpenDevice(int vidpid)
 }
 
 void Ex29_OpenSensor(void) { sensor = opened; }
-void Ex29_CloseDevice(void) { fprintf(stderr,"DBG close\n"); opened = sensor = 0; }
+void Ex29_CloseDevice(void) { opened = sensor = 0; }
 
 /* LED levels 0..6 */
 void Ex29_SetLEDValue(int level) { if (opened && level >= 0 && level <= 6) led = level; }
@@ -71,12 +71,10 @@ void Ex29_SetDetectMsg(int focus, int exposure, int key, int zoom, int autoexp)
 static void *detector(void *arg)
 {
     int lf, le, f, e, flags, i, any = 1;
-    fprintf(stderr,"DBG detector start %lx dom=%p si_dom=%p\n",(long)pthread_self(),(void*)mono_domain_get(),(void*)si_domain);
     si_enter();
-    fprintf(stderr,"DBG detector attached %lx dom=%p\n",(long)pthread_self(),(void*)mono_domain_get());
     lf = cur(FOCUS, NULL); le = cur(EXPOSURE, NULL);
     si_post(hwnd_msg, WM_INITIAL_UVCHKSSENSOR, NULL, NULL);
-    while (opened && any) {
+    while (opened && any && !mono_runtime_is_shutting_down()) {
         f = cur(FOCUS, NULL);
         if (detect[0] && (af_pending || f != lf)) {
             af_pending = 0; lf = f;
@@ -93,10 +91,7 @@ static void *detector(void *arg)
     pthread_mutex_lock(&lock);
     running = 0;
     pthread_mutex_unlock(&lock);
-    fprintf(stderr,"DBG detector exit %lx\n",(long)pthread_self());
-    mono_thread_detach(mono_thread_current());
-    fprintf(stderr,"DBG detector detached %lx\n",(long)pthread_self());
-    return NULL;
+    return NULL;      /* Mono detaches the thread as it ends; its shutdown waits for that */
 }
 
 /* Starts the detector (once; a second call while it runs only re-arms it). An autofocus or
@@ -106,7 +101,6 @@ int Ex29_StartThreadToDetectPropChange(void *hwnd)
     pthread_t t;
     int flags, ok = 1;
     si_enter();
-    fprintf(stderr,"DBG start thread opened=%d running=%d from %lx dom=%p\n",opened,running,(long)pthread_self(),(void*)mono_domain_get());
     if (!opened || !hwnd) return 0;
     hwnd_msg = hwnd;
     cur(FOCUS, &flags);

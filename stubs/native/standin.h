@@ -2,7 +2,6 @@
  * WinForms controls by window handle and posts window messages, through Mono's embedding API.
  * The stand-ins run inside the mono process, which supplies the mono_* symbols. */
 #define _GNU_SOURCE
-#include <pthread.h>
 #include <mono/jit/jit.h>
 #include <mono/metadata/assembly.h>
 #include <mono/metadata/class.h>
@@ -36,12 +35,16 @@ static const char *si_dir(void)
 }
 
 /* Every entry point calls this first: remembers the caller's domain, or attaches a native
- * thread of the stand-in to it. */
+ * thread of the stand-in to it. mono_jit_thread_attach makes it a background thread, which
+ * does not keep the process alive, and leaves it GC Safe, as native code called through
+ * P/Invoke runs (the mono_* calls switch to GC Unsafe while they run): under Mono's hybrid
+ * suspend a collection waits for every GC Unsafe thread to reach a safepoint, which a thread
+ * looping in C never does, so the whole process would stop at the next collection. */
 static void si_enter(void)
 {
     MonoDomain *d = mono_domain_get();
     if (d) si_domain = d;
-    else if (si_domain) mono_thread_attach(si_domain);
+    else if (si_domain) mono_jit_thread_attach(si_domain);
 }
 
 /* Calls the static NativeUi.Ui.<name> with n arguments (pointers to values or MonoObject*). */
@@ -64,9 +67,7 @@ static MonoObject *si_call(const char *name, int n, void **args)
     k = mono_class_from_name(si_image, "NativeUi", "Ui");
     m = k ? mono_class_get_method_from_name(k, name, n) : NULL;
     if (!m) return NULL;
-    fprintf(stderr,"DBG call %s from %lx dom=%p\n",name,(long)pthread_self(),(void*)mono_domain_get());
     r = mono_runtime_invoke(m, NULL, args, &exc);
-    fprintf(stderr,"DBG call %s done %lx\n",name,(long)pthread_self());
     if (exc) {
         MonoString *t = mono_object_to_string(exc, NULL);
         char *u = t ? mono_string_to_utf8(t) : NULL;
