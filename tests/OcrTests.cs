@@ -59,5 +59,14 @@ namespace Tests
             Assert.Contains("snap.png, 64 x 32, recognized (English)", rtf);
             Directory.Delete(dir, true);
         }
+
+        // Without a licence the engine refuses: EngineLoader loads FREngine.dll, binds its three
+        // exports and reports the refusal's HRESULT, not a missing library or export.
+        [Fact]
+        public void EngineLoaderReportsTheLicenceRefusal()
+        {
+            Exception refusal = Record.Exception(() => new EngineLoader());
+            Assert.IsType<System.Security.SecurityException>(refusal);
+        }
     }
 }
