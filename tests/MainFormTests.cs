@@ -24,7 +24,13 @@ namespace Tests
                 try
                 {
                     form.Show();
-                    Application.DoEvents();
+                    // The document list loads on a thread of the form's (started at Load, or when the
+                    // camera's preview has started) that calls back into the form.
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    System.Threading.Thread loader;
+                    while (((loader = Field<System.Threading.Thread>(form, "oThread")) == null || loader.IsAlive) && DateTime.Now < end)
+                        Application.DoEvents();
+                    Assert.False(loader == null || loader.IsAlive);
                     TabControl tabMain = Field<TabControl>(form, "tabMain");
                     Assert.Equal(new[] { "tabpPreview", "tabpRecord", "tabpDoc" }, tabMain.TabPages.Cast<TabPage>().Select(p => p.Name));
                     Panel pnPosition = Field<Panel>(form, "pnPosition");
