@@ -123,9 +123,8 @@ static int img_write(const char *path, const char *ext, int w, int h, int qualit
 }
 
 /* The camera every stand-in reports: VID in the high word, PID in the low word; the first one
- * the program probes unless VELTETEC_CAMERA names another (e.g. 0x04F24001). */
+ * the program probes. */
 static int cam_id(void)
 {
-    const char *e = getenv("VELTETEC_CAMERA");
-    return e && *e ? (int)strtol(e, NULL, 0) : 0x04F23002;
+    return 0x04F23002;
 }
