@@ -661,6 +661,7 @@ namespace Veltetec
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            pnTopTool.Controls.Add(mnDoc);
             // Colours and the extra custom controls are set up after InitializeComponent, because
             // they work on controls the designer creates.
             SetFormColor();

@@ -229,35 +229,35 @@ namespace Veltetec
         private void tvFileRes_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             string userpath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            string mydir = userpath + @"\" + sw.AppMainTilte;
+            string mydir = userpath + @"/" + sw.AppMainTilte;
             TreeNode dr = e.Node;
             // Tag must hold a directory path; a node without a Tag throws here.
             DirectoryInfo d = new DirectoryInfo(dr.Tag.ToString());
             string path = dr.Tag.ToString();
             ComboBox cb = cbFileTypeFilter;
             // Matching is by exact string, so the folder under Documents named after the app title
-            // and its subfolders only match when built with single backslashes and the same case.
+            // and its subfolders only match when built with single '/' separators and the same case.
             // The root folder returns without changing the filter.
             if (path.ToString() == mydir)
             {
                 return;
             }
-            else if (path.ToString() == mydir + @"\picture")
+            else if (path.ToString() == mydir + @"/picture")
             {
                 // Filter indexes 1..4 stand for picture, pdf, video and ocr, so the combo box item
                 // order must stay in step with these branches. Other folders leave the filter as
                 // it is.
                 cb.SelectedIndex = 1;
             }
-            else if (path.ToString() == mydir + @"\pdf")
+            else if (path.ToString() == mydir + @"/pdf")
             {
                 cb.SelectedIndex = 2;
             }
-            else if (path.ToString() == mydir + @"\video")
+            else if (path.ToString() == mydir + @"/video")
             {
                 cb.SelectedIndex = 3;
             }
-            else if (path.ToString() == mydir + @"\ocr")
+            else if (path.ToString() == mydir + @"/ocr")
             {
                 cb.SelectedIndex = 4;
             }

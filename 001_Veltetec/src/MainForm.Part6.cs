@@ -512,12 +512,15 @@ namespace Veltetec
             this.mnDocPdf,
             this.mnDocPrint,
             this.mnDocOcr});
-            this.mnDoc.Location = new System.Drawing.Point(0, 0);
+            // Sits in the free top strip of pnTopTool (the constructor moves it there, above
+            // pnStdTool) and is shown with the document toolbar, on the document tab.
+            this.mnDoc.Location = new System.Drawing.Point(4, 2);
             this.mnDoc.Name = "mnDoc";
             this.mnDoc.Size = new System.Drawing.Size(250, 24);
             this.mnDoc.TabIndex = 76;
             this.mnDoc.Text = "mnDoc";
             this.mnDoc.Visible = false;
+            this.pnStdTool.VisibleChanged += delegate { this.mnDoc.Visible = this.pnStdTool.Visible; };
             this.mnDocDelete.Name = "mnDocDelete";
             this.mnDocDelete.Size = new System.Drawing.Size(44, 22);
             this.mnDocDelete.Text = "删除";

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Veltetec.oPhotoAlbum2
@@ -13,7 +14,9 @@ namespace Veltetec.oPhotoAlbum2
     /// The document list: wraps the form's ListView and shows the files of the picture, pdf,
     /// video and ocr folders. An item's Text is the bare file name, its Name (key) and Tag the
     /// full path, its ImageKey the thumbnail. Calls from other threads are run on the list's
-    /// UI thread.
+    /// UI thread. The folders given to AddItems2ListView(Type) are watched: files that come,
+    /// change or go there outside the list's own actions are posted to the receiving window as
+    /// the album's file-system messages.
     /// </summary>
     public class oListView
     {
@@ -30,6 +33,10 @@ namespace Veltetec.oPhotoAlbum2
         private ImageList thumbs;
         private IntPtr hwndMsg;
         private List<string> queue = new List<string>();
+        private List<FileSystemWatcher> watchers = new List<FileSystemWatcher>();
+        // Paths with a created or changed message not yet handled: a file written in many
+        // pieces is reloaded once per handled message, not once per piece.
+        private HashSet<string> pending = new HashSet<string>();
         private bool clearPending;
         // Type shown by the list; null while every type is listed.
         private string curType;
@@ -68,7 +75,12 @@ namespace Veltetec.oPhotoAlbum2
                 curType = null;
                 clearPending = true;
                 queue.Clear();
-                foreach (string folder in folders) Enqueue(folder, null);
+                Unwatch();
+                foreach (string folder in folders)
+                {
+                    Enqueue(folder, null);
+                    Watch(folder);
+                }
             }
         }
 
@@ -85,8 +97,10 @@ namespace Veltetec.oPhotoAlbum2
                 {
                     clearPending = true;
                     queue.Clear();
+                    Unwatch();
                 }
                 Enqueue(folder, type);
+                Watch(folder);
             }
         }
 
@@ -387,6 +401,7 @@ namespace Veltetec.oPhotoAlbum2
 
         public void Dispose()
         {
+            lock (queue) Unwatch();
             lv.AfterLabelEdit -= lv_AfterLabelEdit;
             if (!lv.IsDisposed) lv.LargeImageList = null;
             thumbs.Dispose();
@@ -432,6 +447,26 @@ namespace Veltetec.oPhotoAlbum2
                 string t = TypeOf(f);
                 if (t != null && (type == null || t == type)) queue.Add(Path.Combine(folder, Path.GetFileName(f)));
             }
+        }
+
+        private void Watch(string folder)
+        {
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder)) return;
+            FileSystemWatcher w = new FileSystemWatcher(folder);
+            w.Created += delegate (object o, FileSystemEventArgs e) { Post((int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_CREATED, e.FullPath); };
+            w.Changed += delegate (object o, FileSystemEventArgs e) { Post((int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_CHANGED, e.FullPath); };
+            w.Deleted += delegate { Post((int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_DELETED); };
+            w.Renamed += delegate (object o, RenamedEventArgs e) { Post((int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_RENAMED, e.OldFullPath, e.FullPath); };
+            // Changes were lost (the watcher's buffer overflowed): the window reloads the list.
+            w.Error += delegate { Post((int)oAlbum.oAlbum_MSG.WM_ADDITEMS_REFRESH); };
+            w.EnableRaisingEvents = true;
+            watchers.Add(w);
+        }
+
+        private void Unwatch()
+        {
+            foreach (FileSystemWatcher w in watchers) w.Dispose();
+            watchers.Clear();
         }
 
         private static string TypeOf(string path)
@@ -558,13 +593,31 @@ namespace Veltetec.oPhotoAlbum2
         }
 
         // Posts an album message to the receiving window: queued on its thread and handed to its
-        // WndProc, so it reaches the form's DefWndProc like a posted window message.
-        private void Post(int msg)
+        // WndProc, so it reaches the form's DefWndProc like a posted window message. The paths go
+        // in WParam and LParam as ANSI strings, freed once the window has handled the message.
+        private void Post(int msg, string w = null, string l = null)
         {
             Control wnd = Control.FromHandle(hwndMsg);
             if (wnd == null || wnd.IsDisposed) return;
-            Message m = Message.Create(hwndMsg, msg, IntPtr.Zero, IntPtr.Zero);
-            wnd.BeginInvoke((MethodInvoker)delegate { wndProc.Invoke(wnd, new object[] { m }); });
+            bool load = msg == (int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_CREATED || msg == (int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_CHANGED;
+            lock (pending)
+            {
+                if (load && !pending.Add(w)) return;
+            }
+            Message m = Message.Create(hwndMsg, msg, w == null ? IntPtr.Zero : Marshal.StringToHGlobalAnsi(w), l == null ? IntPtr.Zero : Marshal.StringToHGlobalAnsi(l));
+            wnd.BeginInvoke((MethodInvoker)delegate
+            {
+                if (load) lock (pending) pending.Remove(w);
+                try
+                {
+                    wndProc.Invoke(wnd, new object[] { m });
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(m.WParam);
+                    Marshal.FreeHGlobal(m.LParam);
+                }
+            });
         }
     }
 }
