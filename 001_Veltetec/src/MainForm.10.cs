@@ -1179,6 +1179,7 @@ namespace Veltetec
             {
                 PrintPreviewDialog printDialog1 = new PrintPreviewDialog();
                 printDialog1.Document = printDt1;
+                PrintFromPreview(printDialog1);
                 printDialog1.ShowDialog();
             }
             catch (Exception ex)

@@ -127,7 +127,35 @@ namespace Veltetec
 
             //打印前预览。
             preViewDlg1.Document = this.printDt1;
+            PrintFromPreview(preViewDlg1);
             preViewDlg1.ShowDialog();
+        }
+
+        /// <summary>
+        /// Mono's preview dialog leaves the print button of its tool bar (the first button) without
+        /// an action, and keeps its preview controller on the document after it closes, so later
+        /// prints would only preview. The button is given the print of the document, and the
+        /// document's own controller is put back for it and when the dialog closes, as Windows'
+        /// preview does. Windows' dialog has no ToolBar and restores the controller itself.
+        /// </summary>
+        void PrintFromPreview(PrintPreviewDialog dialog)
+        {
+            PrintController controller = dialog.Document.PrintController;
+            dialog.FormClosed += (s, a) => dialog.Document.PrintController = controller;
+            foreach (Control control in dialog.Controls)
+            {
+                ToolBar bar = control as ToolBar;
+                if (bar != null)
+                    bar.ButtonClick += (s, a) =>
+                    {
+                        if (a.Button != bar.Buttons[0])
+                            return;
+                        PrintController preview = dialog.Document.PrintController;
+                        dialog.Document.PrintController = controller;
+                        dialog.Document.Print();
+                        dialog.Document.PrintController = preview;
+                    };
+            }
         }
 
         /// <summary>
