@@ -2,6 +2,7 @@
 # Starts a program from out/ under Mono, inside Xvfb when no display is set.
 #   ./run.sh          the main program (out/Veltetec.exe)
 #   ./run.sh ocr ARGS the OCR program (out/OCR/OCR.exe)
+bash "$(dirname "$0")/stubs/tools/printer.sh"   # cupsd and a cups-pdf queue as the printer
 cd "$(dirname "$0")/out"
 exe=Veltetec.exe
 if [ "$1" = ocr ]; then shift; cd OCR; exe=OCR.exe; fi

@@ -15,3 +15,4 @@ if command -v cupsd >/dev/null; then
     lpadmin -d PDF </dev/null 2>/dev/null
   fi
 fi
+exit 0
