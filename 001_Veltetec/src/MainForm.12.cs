@@ -164,7 +164,7 @@ namespace Veltetec
                     // So this test compares against the polygon tool name in each language the ini
                     // may supply, not against "type=53". A new language needs its polygon name
                     // added here, or the units will not get the squared suffix.
-                    if (measured_type == "多边形测量" || measured_type == "polygon measurement" || measured_type == "Polygon"|| measured_type == "多邊形測量" || measured_type == "多角形" || measured_type == "Polygonmätning")
+                    if (measured_type == "多边形测量" || measured_type == "polygon measurement" || measured_type == "Polygon"|| measured_type == "多邊形測量" || measured_type == "多角形" || measured_type == "Polygonmätning" || measured_type == "Многоугольник")
                     {
                         // mm, cm and um are distinct substrings, so each unit is suffixed only
                         // once. A value is squared only if it contains that unit text.
