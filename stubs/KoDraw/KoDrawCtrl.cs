@@ -1,9 +1,11 @@
 // Stand-in for the KoDraw ActiveX control (KoDraw.ocx): the control cannot be had, and Mono hosts no ActiveX.
 // AxKoDrawLib.AxKoDraw creates it from its class id and hands it the window to draw on and the event sink.
-// It shows an image file, zooms, rotates, flips and crops it, draws and erases with the mouse, undoes and
-// redoes, measures and calibrates from the dragged points, and saves in the format of the file extension.
-// Numbers (function modes, entity types, operations, units) follow the program's own oDraw.cs.
-// Effects, tools, text, clipboard, layers and full screen stay plain.
+// It shows an image file, zooms, rotates, flips and crops it, and saves in the format of the file extension.
+// Drawn shapes, strokes, text, fills and inserted images are kept as entities over the picture: they are
+// selected and moved, copied, cut and pasted, raised and lowered, erased whole, by area or along the drag,
+// undone and redone; measures and calibrations come from the dragged points. Full screen moves the board
+// into a borderless top-most window. Numbers (function modes, entity types, operations, units) follow the
+// program's own oDraw.cs.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -26,6 +28,27 @@ namespace KoDraw
     {
         class Demarcate { public int id, tipId, unit; public float length, size; public string name; }
 
+        /// <summary>A drawn object in image coordinates; type -1 is an erased stroke, -2 an erased rectangle.</summary>
+        class Entity
+        {
+            public int id, type, arrow;
+            public Color color;
+            public float width, size;
+            public DashStyle dash;
+            public List<PointF> pts;
+            public string text;
+            public Image image;
+            public Entity Clone()
+            {
+                Entity c = (Entity)MemberwiseClone();
+                c.pts = new List<PointF>(pts);
+                return c;
+            }
+        }
+
+        /// <summary>An undo step: the picture and the entities over it.</summary>
+        class Step { public Bitmap back; public List<Entity> list; }
+
         static readonly string[] units = { "mm", "cm", "inch", "um" };
         static readonly Dictionary<int, float[]> outlines = new Dictionary<int, float[]>
         {
@@ -35,15 +58,24 @@ namespace KoDraw
             { 37, new float[] { .6f, 0, .15f, .55f, .45f, .55f, .3f, 1, .85f, .4f, .55f, .4f, .8f, 0 } }
         };
         static readonly List<int> freehand = new List<int> { 1, 2, 3, 8, 13, 14, 15, 16, 17, 18, 23, 40, 47, 53, 54 };
-        static readonly List<int> round = new List<int> { 6, 26, 32, 33, 34, 35, 36, 39, 50, 51, 52 };
+        static readonly List<int> round = new List<int> { 6, 26, 33, 34, 50, 51, 52 };
         static readonly List<int> straight = new List<int> { 4, 46, 48, 55, 58, 59 };
 
         Control host;
         _DKoDrawEvents sink;
         Bitmap back, ink;
-        List<Bitmap[]> history = new List<Bitmap[]>();
+        List<Step> history = new List<Step>();
+        List<Entity> entities = new List<Entity>();
+        Entity selected, clip, editing;
         int pos, saved, mode = 6, entity = 1, lineWidth = 2, fit = -1, calcIndex, nextDemarcate = 1, activeDemarcate;
+        int alpha = 255, arrow, eraseType, nextId = 1, homeIndex;
+        DashStyle dash;
         Color fore = Color.Red;
+        TextBox edit;
+        Form screen;
+        Control home;
+        Rectangle homeBounds;
+        DockStyle homeDock;
         float zoom = 1, angle;
         PointF pan;
         Point lastMouse;
@@ -80,11 +112,14 @@ namespace KoDraw
                 b = new Bitmap(page ? 794 : Math.Max(host.ClientSize.Width, 64), page ? 1123 : Math.Max(host.ClientSize.Height, 64));
                 using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.White);
             }
+            EndEdit(false);
             back = b;
-            ink = new Bitmap(b.Width, b.Height);
+            entities = new List<Entity>();
+            selected = null;
             this.filePath = filePath ?? "";
             Drop(0, history.Count);
-            history.Add(new Bitmap[] { new Bitmap(back), new Bitmap(ink) });
+            history.Add(Snap());
+            Render();
             pos = saved = calcIndex = 0;
             angle = 0;
             pan = PointF.Empty;
@@ -96,12 +131,12 @@ namespace KoDraw
         /// <summary>Rotation is flattened into the image on saving.</summary>
         public void KoSaveFile(string filePath, int quality)
         {
-            if (back == null || (KoCheckModify() == 0 && this.filePath != "" && Path.GetFullPath(filePath) == Path.GetFullPath(this.filePath)))
+            if (back == null || string.IsNullOrEmpty(filePath) || (KoCheckModify() == 0 && this.filePath != "" && Path.GetFullPath(filePath) == Path.GetFullPath(this.filePath)))
                 return;
             if (angle != 0)
             {
+                Bake();
                 back = Rotate(back, Color.White);
-                ink = Rotate(ink, Color.Transparent);
                 angle = 0;
                 Changed();
             }
@@ -113,17 +148,30 @@ namespace KoDraw
 
         public int KoCheckModify() { return back != null && (pos != saved || angle != 0) ? 1 : 0; }
 
-        public void KoSetFunctionMode(int mode) { this.mode = mode; }
+        public void KoSetFunctionMode(int mode)
+        {
+            this.mode = mode;
+            if (mode == 0 || mode == 5) selected = null;
+            host.Invalidate();
+        }
 
         public void KoSetEntityType(int entityType) { entity = entityType; }
 
-        /// <summary>Colour (argument 1, a COLORREF) and line width (3) are used; values that are native addresses are never followed.</summary>
+        /// <summary>Colour (1, a COLORREF), alpha (2), width (3), line style (4, as DashStyle) and arrow type (argument 47);
+        /// with argument 0 or a style argument (51-55) the index names the property. Native addresses are never followed.</summary>
         public void KoSetParam(int arg, int index, int value)
         {
-            if (arg == 1)
+            int p = arg == 0 || (arg >= 51 && arg <= 55) ? index : arg;
+            if (p == 1)
                 fore = Color.FromArgb(value & 0xff, (value >> 8) & 0xff, (value >> 16) & 0xff);
-            else if (arg == 3 && value > 0)
+            else if (p == 2)
+                alpha = Math.Max(0, Math.Min(255, value));
+            else if (p == 3 && value > 0)
                 lineWidth = value;
+            else if (p == 4)
+                dash = (DashStyle)Math.Max(0, Math.Min(4, value));
+            else if (p == 47)
+                arrow = value;
         }
 
         /// <summary>lParam is a native address cut to 32 bits on a 64-bit host: it is not written.</summary>
@@ -132,7 +180,8 @@ namespace KoDraw
         /// <summary>lpLogFont is a native address cut to 32 bits on a 64-bit host: it is not written.</summary>
         public void KoGetFont(int component, int lpLogFont) { }
 
-        public void KoSetEarseType(int earseType) { }
+        /// <summary>EEarseMode: 2 clears the dragged rectangle, 3 removes the entity clicked, others erase along the drag.</summary>
+        public void KoSetEarseType(int earseType) { eraseType = earseType; }
 
         public void KoUseTool(int tool) { }
 
@@ -157,8 +206,8 @@ namespace KoDraw
         public void KoFlip(int direction)
         {
             if (back == null) return;
+            Bake();
             back = Mirror(back, direction == 0);
-            ink = Mirror(ink, direction == 0);
             Changed();
         }
 
@@ -167,8 +216,8 @@ namespace KoDraw
         {
             Rectangle r = ImageRect(x, y, w, h);
             if (r.Width <= 0 || r.Height <= 0) return;
+            Bake();
             back = Crop(back, r);
-            ink = Crop(ink, r);
             Changed();
             Relayout(true);
         }
@@ -183,25 +232,85 @@ namespace KoDraw
                 Write(part, filePath, 0);
         }
 
+        /// <summary>Undo, redo; copy, cut, paste, up and down a layer (EEntityOperator 4, 5, 6, 2, 3) act on the selected entity.</summary>
         public void KoEntityOperate(int op, int param)
         {
+            int i = entities.IndexOf(selected);
             if (op == (int)KoDrawLib.KoEntityOperate.KOEOP_UNDO && pos > 0)
                 Restore(--pos);
             else if (op == (int)KoDrawLib.KoEntityOperate.KOEOP_REDO && pos < history.Count - 1)
                 Restore(++pos);
+            else if ((op == (int)KoDrawLib.KoEntityOperate.KOEOP_COPY || op == (int)KoDrawLib.KoEntityOperate.KOEOP_CUT) && i >= 0)
+            {
+                clip = selected.Clone();
+                if (op == (int)KoDrawLib.KoEntityOperate.KOEOP_CUT)
+                {
+                    entities.RemoveAt(i);
+                    selected = null;
+                    Changed();
+                }
+            }
+            else if (op == (int)KoDrawLib.KoEntityOperate.KOEOP_PASTE && clip != null && back != null)
+            {
+                Shift(clip, 16 / zoom, 16 / zoom);
+                Add(selected = clip.Clone());
+            }
+            else if ((op == 2 && i >= 0 && i < entities.Count - 1) || (op == 3 && i > 0))
+            {
+                entities.Reverse(Math.Min(i, op == 2 ? i + 1 : i - 1), 2);
+                Changed();
+            }
         }
 
-        /// <summary>Type 0 (eInsertImage) puts the image file on the drawing layer.</summary>
+        /// <summary>Type 0 (eInsertImage) puts the image file on the board as an entity; a file that is no picture is not inserted.</summary>
         public void KoInsert(int insertType, string filePath)
         {
             if (back == null || insertType != 0 || !File.Exists(filePath)) return;
-            using (Image img = Image.FromFile(filePath))
-            using (Graphics g = Graphics.FromImage(ink))
-                g.DrawImage(img, 0, 0, img.Width, img.Height);
-            Changed();
+            Bitmap b;
+            try
+            {
+                using (Image img = Image.FromFile(filePath)) b = new Bitmap(img);
+            }
+            catch (Exception) { return; }
+            InsertImage(b, new RectangleF(0, 0, b.Width, b.Height));
         }
 
-        public void KoSetFullScreen(int full) { }
+        void InsertImage(Image img, RectangleF where)
+        {
+            Add(new Entity { type = 10, image = img, pts = new List<PointF> { where.Location, new PointF(where.Right, where.Bottom) } });
+        }
+
+        /// <summary>1 moves the board into a borderless top-most window over its screen, 0 puts it back into its panel.</summary>
+        public void KoSetFullScreen(int full)
+        {
+            if (host.InvokeRequired)
+            {
+                host.Invoke((MethodInvoker)delegate { KoSetFullScreen(full); });
+                return;
+            }
+            if (full != 0 && screen == null && host.Parent != null)
+            {
+                home = host.Parent;
+                homeBounds = host.Bounds;
+                homeDock = host.Dock;
+                homeIndex = home.Controls.GetChildIndex(host);
+                screen = new Form { FormBorderStyle = FormBorderStyle.None, TopMost = true, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Bounds = Screen.FromControl(host).Bounds };
+                screen.Controls.Add(host);
+                host.Dock = DockStyle.Fill;
+                screen.Show();
+                host.Focus();
+            }
+            else if (full == 0 && screen != null)
+            {
+                Form f = screen;
+                screen = null;
+                host.Dock = homeDock;
+                home.Controls.Add(host);
+                home.Controls.SetChildIndex(host, homeIndex);
+                host.Bounds = homeBounds;
+                f.Close();
+            }
+        }
 
         public void KoSetLanguageFile(string iniPath) { }
 
@@ -249,7 +358,7 @@ namespace KoDraw
         void Changed()
         {
             Drop(pos + 1, history.Count - pos - 1);
-            history.Add(new Bitmap[] { new Bitmap(back), new Bitmap(ink) });
+            history.Add(Snap());
             pos++;
             if (history.Count > 10)
             {
@@ -257,24 +366,56 @@ namespace KoDraw
                 pos--;
                 saved--;
             }
-            host.Invalidate();
+            Render();
+        }
+
+        Step Snap() { return new Step { back = new Bitmap(back), list = entities.ConvertAll(x => x.Clone()) }; }
+
+        void Add(Entity e)
+        {
+            e.id = nextId++;
+            entities.Add(e);
+            Changed();
         }
 
         void Drop(int index, int count)
         {
-            foreach (Bitmap[] h in history.GetRange(index, count))
-            {
-                h[0].Dispose();
-                h[1].Dispose();
-            }
+            foreach (Step h in history.GetRange(index, count))
+                h.back.Dispose();
             history.RemoveRange(index, count);
         }
 
         void Restore(int i)
         {
-            back = new Bitmap(history[i][0]);
-            ink = new Bitmap(history[i][1]);
+            back = new Bitmap(history[i].back);
+            entities = history[i].list.ConvertAll(x => x.Clone());
+            selected = null;
+            Render();
             Relayout(false);
+        }
+
+        /// <summary>Draws the entities into the drawing layer.</summary>
+        void Render()
+        {
+            if (back == null) return;
+            if (ink == null || ink.Size != back.Size) ink = new Bitmap(back.Width, back.Height);
+            using (Graphics g = Graphics.FromImage(ink))
+            {
+                g.Clear(Color.Transparent);
+                g.SmoothingMode = SmoothingMode.AntiAlias;
+                foreach (Entity e in entities) Draw(g, e);
+            }
+            host.Invalidate();
+        }
+
+        /// <summary>Flattens the entities into the picture, before it is flipped, cropped or rotated.</summary>
+        void Bake()
+        {
+            Bitmap c = Compose();
+            back = c;
+            entities.Clear();
+            selected = null;
+            Render();
         }
 
         SizeF RotatedSize()
@@ -442,6 +583,11 @@ namespace KoDraw
             e.Graphics.Transform = View();
             e.Graphics.DrawImage(back, 0, 0, back.Width, back.Height);
             e.Graphics.DrawImage(ink, 0, 0, ink.Width, ink.Height);
+            using (Pen pen = new Pen(Color.Blue, 1 / zoom) { DashStyle = DashStyle.Dash })
+                if (selected != null && entities.Contains(selected))
+                    e.Graphics.DrawRectangle(pen, Rectangle.Round(Bounds(selected)));
+                else if (drag != null && mode == 5 && eraseType == 2)
+                    e.Graphics.DrawRectangle(pen, Rectangle.Round(Box(new Entity { pts = new List<PointF> { drag[0], drag[drag.Count - 1] } })));
             if (drag != null && mode == 0)
                 Draw(e.Graphics, drag, null);
         }
@@ -451,8 +597,23 @@ namespace KoDraw
             if (e.Button != MouseButtons.Left) return;
             sink.OnLButtonDown(e.X, e.Y, 1);
             if (back == null) return;
+            EndEdit(true);
             lastMouse = e.Location;
             drag = new List<PointF> { ToImage(e.Location) };
+            if (mode == 1 || (mode == 5 && eraseType == 3))
+            {
+                selected = Hit(drag[0]);
+                if (selected != null && mode == 5)
+                {
+                    entities.Remove(selected);
+                    selected = null;
+                    drag = null;
+                    Changed();
+                }
+                else if (selected != null)
+                    sink.OnSelectObject(selected.id, selected.type);
+                host.Invalidate();
+            }
         }
 
         void OnMouseMove(object sender, MouseEventArgs e)
@@ -465,7 +626,12 @@ namespace KoDraw
                 pan.Y += e.Y - lastMouse.Y;
                 sink.OnCanvasMoving(e.X - lastMouse.X, e.Y - lastMouse.Y);
             }
-            else if (mode == 5)
+            else if (mode == 1 && selected != null)
+            {
+                Shift(selected, p.X - drag[drag.Count - 1].X, p.Y - drag[drag.Count - 1].Y);
+                Render();
+            }
+            else if (mode == 5 && eraseType != 2 && eraseType != 3)
                 using (Graphics g = Graphics.FromImage(ink))
                 using (Pen pen = new Pen(Color.Transparent, Math.Max(12, lineWidth * 4)) { StartCap = LineCap.Round, EndCap = LineCap.Round })
                 {
@@ -489,23 +655,175 @@ namespace KoDraw
             OnMouseMove(sender, e);
             List<PointF> pts = drag;
             drag = null;
-            if (mode == 5)
+            bool moved = Dist(pts[0], pts[pts.Count - 1]) + (pts.Count > 3 ? 1 : 0) > 0;
+            if (mode == 5 && eraseType == 2 && moved)
+                Add(new Entity { type = -2, pts = new List<PointF> { pts[0], pts[pts.Count - 1] } });
+            else if (mode == 5 && eraseType != 2 && eraseType != 3)
+                Add(new Entity { type = -1, width = Math.Max(12, lineWidth * 4), pts = pts });
+            else if (mode == 1 && selected != null && moved)
                 Changed();
-            else if (mode == 0 && Dist(pts[0], pts[pts.Count - 1]) + (pts.Count > 3 ? 1 : 0) > 0)
+            else if (mode == 0 && (moved || entity == 12))
                 Finish(pts);
             host.Invalidate();
+        }
+
+        Entity New(List<PointF> pts)
+        {
+            return new Entity { type = entity, color = Color.FromArgb(alpha, fore), width = lineWidth, dash = dash, arrow = arrow, pts = pts };
+        }
+
+        static void Shift(Entity e, float dx, float dy)
+        {
+            for (int i = 0; i < e.pts.Count; i++) e.pts[i] = new PointF(e.pts[i].X + dx, e.pts[i].Y + dy);
+        }
+
+        /// <summary>The top-most entity under the point: near a stroke's line, inside a shape's box, on an image's opaque pixels.</summary>
+        Entity Hit(PointF p)
+        {
+            for (int i = entities.Count - 1; i >= 0; i--)
+            {
+                Entity e = entities[i];
+                float tol = e.width / 2 + 5 / zoom;
+                RectangleF r = Bounds(e);
+                if (e.type < 0 || !RectangleF.Inflate(r, tol, tol).Contains(p)) continue;
+                Bitmap bm = e.image as Bitmap;
+                if (freehand.Contains(e.type) || straight.Contains(e.type) || e.type == 17)
+                {
+                    PointF[] line = Line(e);
+                    for (int j = 0; j + 1 < line.Length; j++)
+                        if (SegDist(p, line[j], line[j + 1]) <= tol) return e;
+                }
+                else if (bm == null || r.Width <= 0 || r.Height <= 0)
+                    return e;
+                else
+                {
+                    int x = (int)((p.X - r.X) * bm.Width / r.Width), y = (int)((p.Y - r.Y) * bm.Height / r.Height);
+                    if (x >= 0 && y >= 0 && x < bm.Width && y < bm.Height && bm.GetPixel(x, y).A > 0) return e;
+                }
+            }
+            return null;
+        }
+
+        static float SegDist(PointF p, PointF a, PointF b)
+        {
+            float dx = b.X - a.X, dy = b.Y - a.Y, l = dx * dx + dy * dy;
+            float u = l == 0 ? 0 : Math.Max(0, Math.Min(1, ((p.X - a.X) * dx + (p.Y - a.Y) * dy) / l));
+            return Dist(p, new PointF(a.X + u * dx, a.Y + u * dy));
+        }
+
+        /// <summary>The box between the first and last points; a circle or pie is centred on the first.</summary>
+        static RectangleF Box(Entity e)
+        {
+            PointF a = e.pts[0], b = e.pts[e.pts.Count - 1];
+            float r = Dist(a, b);
+            if (e.type == 51 || e.type == 52) return new RectangleF(a.X - r, a.Y - r, 2 * r, 2 * r);
+            return RectangleF.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
+        }
+
+        /// <summary>A stroke's bounds take all its points.</summary>
+        static RectangleF Bounds(Entity e)
+        {
+            if (!freehand.Contains(e.type)) return Box(e);
+            RectangleF r = Box(e);
+            foreach (PointF p in e.pts)
+                r = RectangleF.FromLTRB(Math.Min(r.Left, p.X), Math.Min(r.Top, p.Y), Math.Max(r.Right, p.X), Math.Max(r.Bottom, p.Y));
+            return r;
+        }
+
+        /// <summary>The drawn line of a stroke: straight entities go end to end, an elbow turns at half width.</summary>
+        static PointF[] Line(Entity e)
+        {
+            PointF a = e.pts[0], b = e.pts[e.pts.Count - 1];
+            float m = (a.X + b.X) / 2;
+            if (e.type == 17) return new[] { a, new PointF(m, a.Y), new PointF(m, b.Y), b };
+            return e.pts.Count > 1 && !straight.Contains(e.type) ? e.pts.ToArray() : new[] { a, b };
+        }
+
+        /// <summary>Floods the clicked region of the composed board (colours near the clicked one) with the pen colour, as an image entity.</summary>
+        void Fill(PointF at)
+        {
+            int w = back.Width, h = back.Height, x0 = (int)at.X, y0 = (int)at.Y;
+            if (x0 < 0 || y0 < 0 || x0 >= w || y0 >= h) return;
+            int[] px = new int[w * h];
+            using (Bitmap c = Compose())
+            {
+                BitmapData d = c.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+                Marshal.Copy(d.Scan0, px, 0, px.Length);
+                c.UnlockBits(d);
+            }
+            Color s = Color.FromArgb(px[y0 * w + x0]);
+            bool[] done = new bool[w * h];
+            Stack<int> todo = new Stack<int>();
+            todo.Push(y0 * w + x0);
+            done[y0 * w + x0] = true;
+            Rectangle r = new Rectangle(x0, y0, 1, 1);
+            while (todo.Count > 0)
+            {
+                int i = todo.Pop(), x = i % w, y = i / w;
+                r = Rectangle.Union(r, new Rectangle(x, y, 1, 1));
+                foreach (int n in new[] { x > 0 ? i - 1 : -1, x < w - 1 ? i + 1 : -1, y > 0 ? i - w : -1, y < h - 1 ? i + w : -1 })
+                {
+                    if (n < 0 || done[n]) continue;
+                    Color c = Color.FromArgb(px[n]);
+                    if (Math.Abs(c.R - s.R) + Math.Abs(c.G - s.G) + Math.Abs(c.B - s.B) > 96) continue;
+                    done[n] = true;
+                    todo.Push(n);
+                }
+            }
+            int[] fill = new int[r.Width * r.Height];
+            int colour = Color.FromArgb(alpha, fore).ToArgb();
+            for (int y = r.Top; y < r.Bottom; y++)
+                for (int x = r.Left; x < r.Right; x++)
+                    if (done[y * w + x]) fill[(y - r.Top) * r.Width + x - r.Left] = colour;
+            Bitmap m = new Bitmap(r.Width, r.Height, PixelFormat.Format32bppArgb);
+            BitmapData md = m.LockBits(new Rectangle(0, 0, r.Width, r.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            Marshal.Copy(fill, 0, md.Scan0, fill.Length);
+            m.UnlockBits(md);
+            Add(new Entity { type = 12, image = m, pts = new List<PointF> { r.Location, new PointF(r.Right, r.Bottom) } });
+        }
+
+        /// <summary>Opens an edit box over the dragged box; the text becomes an entity when editing ends.</summary>
+        void Edit(List<PointF> pts)
+        {
+            editing = New(pts);
+            editing.size = 20 / zoom;
+            PointF[] c = { pts[0], pts[pts.Count - 1] };
+            using (Matrix m = View()) m.TransformPoints(c);
+            Rectangle r = Rectangle.Round(RectangleF.FromLTRB(Math.Min(c[0].X, c[1].X), Math.Min(c[0].Y, c[1].Y), Math.Max(c[0].X, c[1].X), Math.Max(c[0].Y, c[1].Y)));
+            edit = new TextBox { Multiline = true, ForeColor = fore, Font = new Font(FontFamily.GenericSansSerif, 20, GraphicsUnit.Pixel), Bounds = r };
+            edit.Size = new Size(Math.Max(r.Width, 120), Math.Max(r.Height, 30));
+            edit.LostFocus += delegate { EndEdit(true); };
+            host.Controls.Add(edit);
+            edit.Focus();
+        }
+
+        void EndEdit(bool keep)
+        {
+            if (edit == null) return;
+            TextBox t = edit;
+            edit = null;
+            host.Controls.Remove(t);
+            if (keep && t.Text.Trim() != "")
+            {
+                editing.text = t.Text;
+                Add(editing);
+            }
         }
 
         /// <summary>Puts the dragged entity on the drawing layer; a measure fires OnAddCalcEntity, a calibration OnCreateDemarcate.</summary>
         void Finish(List<PointF> pts)
         {
-            string[] results = entity >= 48 && entity <= 59 && entity != 55 ? Measure(pts) : null;
-            using (Graphics g = Graphics.FromImage(ink))
+            if (entity == 12 || entity == 9)
             {
-                g.SmoothingMode = SmoothingMode.AntiAlias;
-                Draw(g, pts, results == null ? null : results[0].Substring(results[0].IndexOf('=') + 1));
+                if (entity == 12) Fill(pts[pts.Count - 1]);
+                else Edit(pts);
+                return;
             }
-            Changed();
+            string[] results = entity >= 48 && entity <= 59 && entity != 55 ? Measure(pts) : null;
+            Entity n = New(pts);
+            n.size = Math.Max(10, 12 / zoom);
+            n.text = results == null ? null : results[0].Substring(results[0].IndexOf('=') + 1);
+            Add(n);
             if (entity == 55)
             {
                 Demarcate d = new Demarcate { id = nextDemarcate++, length = Dist(pts[0], pts[pts.Count - 1]) };
@@ -576,44 +894,161 @@ namespace KoDraw
             }
         }
 
-        void Draw(Graphics g, List<PointF> pts, string label)
+        /// <summary>The entity being dragged, drawn with the current settings.</summary>
+        void Draw(Graphics g, List<PointF> pts, string label) { Draw(g, New(pts)); }
+
+        void Draw(Graphics g, Entity e)
         {
+            int t = e.type;
+            List<PointF> pts = e.pts;
             PointF a = pts[0], b = pts[pts.Count - 1];
-            RectangleF box = RectangleF.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
+            RectangleF box = Box(e);
             float rad = Dist(a, b);
-            if (entity == 51 || entity == 52) box = new RectangleF(a.X - rad, a.Y - rad, 2 * rad, 2 * rad);
-            using (Pen pen = new Pen(fore, lineWidth))
+            if (t < 0)
             {
-                if (pts.Count > 1 && (entity == 53 || entity == 23 || entity == 8))
+                g.CompositingMode = CompositingMode.SourceCopy;
+                using (Pen pen = new Pen(Color.Transparent, e.width) { StartCap = LineCap.Round, EndCap = LineCap.Round })
+                using (Brush clear = new SolidBrush(Color.Transparent))
+                    if (t == -2)
+                        g.FillRectangle(clear, box);
+                    else if (pts.Count > 1)
+                        g.DrawLines(pen, pts.ToArray());
+                g.CompositingMode = CompositingMode.SourceOver;
+                return;
+            }
+            if (e.image != null)
+            {
+                g.DrawImage(e.image, box);
+                return;
+            }
+            using (Pen pen = new Pen(e.color, e.width) { DashStyle = e.dash })
+            using (Brush brush = new SolidBrush(e.color))
+            using (GraphicsPath path = box.Width > 0 && box.Height > 0 ? Shape(t, box) : null)
+            {
+                if (t == 9)
+                    using (Font font = new Font(FontFamily.GenericSansSerif, e.size, GraphicsUnit.Pixel))
+                        g.DrawString(e.text, font, brush, box);
+                else if (pts.Count > 1 && (t == 53 || t == 23 || t == 8))
                     g.DrawPolygon(pen, pts.ToArray());
-                else if (pts.Count > 1 && freehand.Contains(entity))
+                else if (t == 4 || t == 17 || t == 18)
+                {
+                    PointF[] line = Line(e);
+                    g.DrawLines(pen, line);
+                    if (e.arrow > 0) Head(g, brush, line, e.width * 3 + 6);
+                    if (e.arrow == 2) Array.Reverse(line);
+                    if (e.arrow == 2) Head(g, brush, line, e.width * 3 + 6);
+                }
+                else if (pts.Count > 1 && freehand.Contains(t))
                     g.DrawLines(pen, pts.ToArray());
-                else if (entity == 56 || entity == 57)
+                else if (t == 56 || t == 57)
                     g.DrawLines(pen, new PointF[] { a, Corner(pts), b });
-                else if (entity == 52 && rad > 0)
+                else if (t == 52 && rad > 0)
                     g.DrawPie(pen, box.X, box.Y, box.Width, box.Height, 0, -((Direction(a, b) + 360) % 360));
-                else if (round.Contains(entity) && box.Width > 0 && box.Height > 0)
+                else if (path != null)
+                    g.DrawPath(pen, path);
+                else if (round.Contains(t) && box.Width > 0 && box.Height > 0)
                 {
                     g.DrawEllipse(pen, box);
-                    if (entity == 33) g.DrawEllipse(pen, box.X + box.Width / 4, box.Y + box.Height / 4, box.Width / 2, box.Height / 2);
-                    if (entity == 34) g.DrawLine(pen, box.X + box.Width * .15f, box.Y + box.Height * .15f, box.Right - box.Width * .15f, box.Bottom - box.Height * .15f);
+                    if (t == 33) g.DrawEllipse(pen, box.X + box.Width / 4, box.Y + box.Height / 4, box.Width / 2, box.Height / 2);
+                    if (t == 34) g.DrawLine(pen, box.X + box.Width * .15f, box.Y + box.Height * .15f, box.Right - box.Width * .15f, box.Bottom - box.Height * .15f);
                 }
-                else if (outlines.ContainsKey(entity))
+                else if (outlines.ContainsKey(t))
                 {
-                    float[] o = outlines[entity];
+                    float[] o = outlines[t];
                     PointF[] poly = new PointF[o.Length / 2];
                     for (int i = 0; i < poly.Length; i++) poly[i] = new PointF(box.X + o[2 * i] * box.Width, box.Y + o[2 * i + 1] * box.Height);
                     g.DrawPolygon(pen, poly);
                 }
-                else if (straight.Contains(entity) || box.Width == 0 || box.Height == 0)
+                else if (straight.Contains(t) || box.Width == 0 || box.Height == 0)
                     g.DrawLine(pen, a, b);
                 else
                     g.DrawRectangle(pen, box.X, box.Y, box.Width, box.Height);
+                if (e.text != null && t != 9)
+                    using (Font font = new Font(FontFamily.GenericSansSerif, e.size))
+                        g.DrawString(e.text, font, brush, b);
             }
-            if (label != null)
-                using (Brush brush = new SolidBrush(fore))
-                using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(10, 12 / zoom)))
-                    g.DrawString(label, font, brush, b);
+        }
+
+        /// <summary>An arrow head at the end of the line, pointing along its last stretch.</summary>
+        static void Head(Graphics g, Brush brush, PointF[] line, float size)
+        {
+            PointF tip = line[line.Length - 1], from = tip;
+            for (int i = line.Length - 1; i >= 0 && Dist(from, tip) < size / 2; i--) from = line[i];
+            float d = Dist(from, tip);
+            if (d == 0) return;
+            float dx = (tip.X - from.X) / d * size, dy = (tip.Y - from.Y) / d * size;
+            g.FillPolygon(brush, new[] { tip, new PointF(tip.X - dx + dy / 2, tip.Y - dy - dx / 2), new PointF(tip.X - dx - dy / 2, tip.Y - dy + dx / 2) });
+        }
+
+        /// <summary>Outlines in the dragged box: rounded rectangle, frustum, cylinder, cube, folded corner, smiley,
+        /// hollow arc, heart, moon, arc, and the plots of y = kx and y = |x| over their axes.</summary>
+        static GraphicsPath Shape(int t, RectangleF r)
+        {
+            float x = r.X, y = r.Y, w = r.Width, h = r.Height, d = Math.Min(w, h) / 4, e = h / 5;
+            GraphicsPath p = new GraphicsPath();
+            switch (t)
+            {
+                case 22:
+                    p.AddArc(x, y, d, d, 180, 90);
+                    p.AddArc(x + w - d, y, d, d, 270, 90);
+                    p.AddArc(x + w - d, y + h - d, d, d, 0, 90);
+                    p.AddArc(x, y + h - d, d, d, 90, 90);
+                    p.CloseFigure();
+                    return p;
+                case 28:
+                case 30:
+                    float top = t == 28 ? 0 : w / 4;
+                    p.AddEllipse(x + top, y, w - 2 * top, e);
+                    p.StartFigure();
+                    p.AddLine(x + top, y + e / 2, x, y + h - e / 2);
+                    p.AddArc(x, y + h - e, w, e, 180, -180);
+                    p.AddLine(x + w, y + h - e / 2, x + w - top, y + e / 2);
+                    return p;
+                case 29:
+                    p.AddRectangle(new RectangleF(x, y + d, w - d, h - d));
+                    p.AddLines(new[] { new PointF(x, y + d), new PointF(x + d, y), new PointF(x + w, y), new PointF(x + w, y + h - d), new PointF(x + w - d, y + h) });
+                    p.StartFigure();
+                    p.AddLine(x + w - d, y + d, x + w, y);
+                    return p;
+                case 31:
+                    p.AddPolygon(new[] { new PointF(x, y), new PointF(x + w - d, y), new PointF(x + w, y + d), new PointF(x + w, y + h), new PointF(x, y + h) });
+                    p.AddLines(new[] { new PointF(x + w - d, y), new PointF(x + w - d, y + d), new PointF(x + w, y + d) });
+                    return p;
+                case 32:
+                    p.AddEllipse(r);
+                    p.AddEllipse(x + w * .3f, y + h * .3f, w * .1f, h * .1f);
+                    p.AddEllipse(x + w * .6f, y + h * .3f, w * .1f, h * .1f);
+                    p.StartFigure();
+                    p.AddArc(x + w * .25f, y + h * .35f, w * .5f, h * .4f, 20, 140);
+                    return p;
+                case 35:
+                case 44:
+                    p.AddArc(x, y, w, 2 * h, 180, 180);
+                    if (t == 35) p.CloseFigure();
+                    return p;
+                case 36:
+                    p.AddBezier(x + w / 2, y + h * .3f, x + w / 2, y, x, y, x, y + h * .35f);
+                    p.AddBezier(x, y + h * .35f, x, y + h * .65f, x + w / 2, y + h * .8f, x + w / 2, y + h);
+                    p.AddBezier(x + w / 2, y + h, x + w / 2, y + h * .8f, x + w, y + h * .65f, x + w, y + h * .35f);
+                    p.AddBezier(x + w, y + h * .35f, x + w, y, x + w / 2, y, x + w / 2, y + h * .3f);
+                    return p;
+                case 39:
+                    p.AddArc(r, 90, 180);
+                    p.AddArc(x + w / 4, y, w / 2, h, 270, -180);
+                    p.CloseFigure();
+                    return p;
+                case 60:
+                case 61:
+                    p.AddLine(x, y + h / 2, x + w, y + h / 2);
+                    p.StartFigure();
+                    p.AddLine(x + w / 2, y, x + w / 2, y + h);
+                    p.StartFigure();
+                    if (t == 60) p.AddLine(x, y + h, x + w, y);
+                    else p.AddLines(new[] { new PointF(x, y), new PointF(x + w / 2, y + h / 2), new PointF(x + w, y) });
+                    return p;
+            }
+            p.Dispose();
+            return null;
         }
     }
 }
