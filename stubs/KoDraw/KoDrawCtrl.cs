@@ -75,7 +75,6 @@ namespace KoDraw
         Form screen;
         Control home;
         Rectangle homeBounds;
-        DockStyle homeDock;
         float zoom = 1, angle;
         PointF pan;
         Point lastMouse;
@@ -280,7 +279,7 @@ namespace KoDraw
             Add(new Entity { type = 10, image = img, pts = new List<PointF> { where.Location, new PointF(where.Right, where.Bottom) } });
         }
 
-        /// <summary>1 moves the board into a borderless top-most window over its screen, 0 puts it back into its panel.</summary>
+        /// <summary>1 moves the board into a borderless top-most window over its screen, 0 puts it back into its panel; the picture is refitted.</summary>
         public void KoSetFullScreen(int full)
         {
             if (host.InvokeRequired)
@@ -292,11 +291,10 @@ namespace KoDraw
             {
                 home = host.Parent;
                 homeBounds = host.Bounds;
-                homeDock = host.Dock;
                 homeIndex = home.Controls.GetChildIndex(host);
                 screen = new Form { FormBorderStyle = FormBorderStyle.None, TopMost = true, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Bounds = Screen.FromControl(host).Bounds };
                 screen.Controls.Add(host);
-                host.Dock = DockStyle.Fill;
+                host.Bounds = screen.ClientRectangle;
                 screen.Show();
                 host.Focus();
             }
@@ -304,12 +302,15 @@ namespace KoDraw
             {
                 Form f = screen;
                 screen = null;
-                host.Dock = homeDock;
                 home.Controls.Add(host);
                 home.Controls.SetChildIndex(host, homeIndex);
                 host.Bounds = homeBounds;
                 f.Close();
             }
+            else
+                return;
+            fit = -1;
+            Relayout(true);
         }
 
         public void KoSetLanguageFile(string iniPath) { }
@@ -925,7 +926,7 @@ namespace KoDraw
             using (Brush brush = new SolidBrush(e.color))
             using (GraphicsPath path = box.Width > 0 && box.Height > 0 ? Shape(t, box) : null)
             {
-                if (t == 9)
+                if (t == 9 && e.text != null)
                     using (Font font = new Font(FontFamily.GenericSansSerif, e.size, GraphicsUnit.Pixel))
                         g.DrawString(e.text, font, brush, box);
                 else if (pts.Count > 1 && (t == 53 || t == 23 || t == 8))
