@@ -11,6 +11,7 @@ if [ "$1" = test ]; then
   # program's data files and stand-ins, as it is for out/Veltetec.exe.
   cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/* tests/bin/Release/ 2>/dev/null || true
   runner=tests/bin/Release/xunit.console.exe
+  export MONO_REGISTRY_PATH=$PWD/tests/bin/Release/registry
   x=""; [ -z "$DISPLAY" ] && x="xvfb-run -a -s -screen\ 0\ 1280x1024x24"
   eval $x mono "$runner" tests/bin/Release/Tests.dll -parallel none -noshadow
 fi

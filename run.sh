@@ -3,6 +3,7 @@
 #   ./run.sh          the main program (out/Veltetec.exe)
 #   ./run.sh ocr ARGS the OCR program (out/OCR/OCR.exe)
 cd "$(dirname "$0")/out"
+export MONO_REGISTRY_PATH="$PWD/registry"   # Mono's registry: the one shipped under stubs/registry
 exe=Veltetec.exe
 if [ "$1" = ocr ]; then shift; cd OCR; exe=OCR.exe; fi
 if [ -z "$DISPLAY" ]; then exec xvfb-run -a -s "-screen 0 1280x1024x24" mono $exe "$@"; fi

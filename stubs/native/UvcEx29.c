@@ -1,9 +1,11 @@
 /* Stand-in for UvcEx29.dll, the Windows-only UVC extension library of the camera (LED,
  * exposure, sensor mode, one-shot autofocus and the thread that reports hardware changes).
  * Same plain camera as the oDshow stand-in (image.h), whose exposure and focus it shares by
- * calling oDshow.dll next to it. The plain camera has no keys, LED ring or zoom motor: its
- * detector thread reports an autofocus or auto-exposure run when it settles (at once, at the
- * current value) and any later change of focus or exposure, to the window it was given. */
+ * calling oDshow.dll next to it: the exposure is the extension unit's, in the range the program
+ * fixes for this camera (0..294), which the camera control reaches too. The plain camera has no
+ * keys, LED ring or zoom motor: its detector thread reports an autofocus or auto-exposure run
+ * when it settles (at once, at the value it settled at) and any later change of focus or
+ * exposure, to the window it was given. */
 #include "standin.h"
 #include "image.h"
 #include <pthread.h>

@@ -30,14 +30,16 @@ static int fmt_sizes(int f) { return f == 0 ? 3 : NSIZES; }
 typedef struct { int fmt, w, h; } MTYPE;
 static MTYPE cur[2] = { { 1, 640, 480 }, { 1, 2592, 1944 } };   /* [0] capture, [1] still */
 
-/* Min, Max, Step, DefaultVal, DefaultFlags, CurVal, CurFlags; flags 1 auto, 2 manual */
+/* Min, Max, Step, DefaultVal, DefaultFlags, CurVal, CurFlags; flags 1 auto, 2 manual. Camera
+ * control: pan, tilt, roll (0 normal, 1 mirrored, -1 flipped, 2 both), zoom, exposure (the
+ * extension unit's range, shared with UvcEx29), iris, focus. */
 static int prop[2][14][7] = {
     { { -64, 64, 1, 0, 2, 0, 2 }, { 0, 64, 1, 32, 2, 32, 2 }, { -40, 40, 1, 0, 2, 0, 2 },
       { 0, 128, 1, 64, 2, 64, 2 }, { 0, 6, 1, 3, 2, 3, 2 }, { 72, 500, 1, 100, 2, 100, 2 },
       { 0, 1, 1, 1, 2, 1, 2 }, { 2800, 6500, 10, 4600, 1, 4600, 1 }, { 0, 2, 1, 1, 2, 1, 2 },
       { 0, 100, 1, 0, 2, 0, 2 }, { 0 }, { 0 }, { 0 }, { 0, 2, 1, 1, 2, 1, 2 } },
-    { { -180, 180, 1, 0, 2, 0, 2 }, { -180, 180, 1, 0, 2, 0, 2 }, { 0, 3, 1, 0, 2, 0, 2 },
-      { 0, 10, 1, 0, 2, 0, 2 }, { -13, -1, 1, -6, 1, -6, 1 }, { 0, 0, 1, 0, 2, 0, 2 },
+    { { -180, 180, 1, 0, 2, 0, 2 }, { -180, 180, 1, 0, 2, 0, 2 }, { -1, 2, 1, 0, 2, 0, 2 },
+      { 0, 10, 1, 0, 2, 0, 2 }, { 0, 294, 1, 150, 1, 150, 1 }, { 0, 0, 1, 0, 2, 0, 2 },
       { 0, 255, 1, 68, 1, 68, 1 } }
 };
 
@@ -72,7 +74,20 @@ int oDshow_OpenDevByID(int vidpid, int uni, const char *a, const char *b, const 
 
 int oDshow_OpenDevByIndex(int iv, int ia) { return opened = iv == 0; }
 
-int oDshow_OpenDevByKey(const wchar16 *k1, const wchar16 *k2, const wchar16 *a, const wchar16 *b, const wchar16 *c) { return 0; }
+/* The wireless camera is found by keywords of its source filter's name (the wired one by its
+ * VID/PID); it has no microphone either. */
+int oDshow_OpenDevByKey(const wchar16 *k1, const wchar16 *k2, const wchar16 *a, const wchar16 *b, const wchar16 *c)
+{
+    const wchar16 *k[2] = { k1, k2 };
+    int i, miss = !k1;
+    for (i = 0; i < 2; i++) {
+        char *u = si_u8(k[i]);              /* a keyword not given is not looked for */
+        if (u && !strstr("WirelessCam Source Filter", u)) miss = 1;
+        free(u);
+    }
+    opened = !miss;
+    return opened ? -1 : 0;
+}
 
 int oDshow_SetMediaType(GUID p, GUID fmt, int w, int h, int run)
 {
@@ -233,13 +248,16 @@ int oDshow_GetCurVideoProp(int type, int idx, int *val, int *flags)
     return 1;
 }
 
+/* Flags 0 count as manual. Set to auto, a property settles at its default, the value the plain
+ * camera's fixed picture gives. */
 int oDshow_SetVideoProp(int type, int idx, int val, int flags)
 {
     int *p;
     if (type < 0 || type > 1 || idx < 0 || idx >= (type ? 7 : 14)) return 0;
     p = prop[type][idx];
+    if (flags == 0) flags = 2;
     if (p[0] == p[1] || val < p[0] || val > p[1] || (flags != 1 && flags != 2)) return 0;
-    p[5] = val; p[6] = flags;
+    p[5] = flags == 1 ? p[3] : val; p[6] = flags;
     return 1;
 }
 
