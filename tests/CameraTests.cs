@@ -70,8 +70,10 @@ namespace Tests
                 Environment.CurrentDirectory = Application.StartupPath;   // run.sh starts the program there
                 form = new MainForm();
                 form.Show();
-                Pump(() => C<bool>("bFinisedPreview"));
-                Assert.True(C<bool>("bFinisedPreview"));
+                // until the preview has started and the document list (a thread of the form's) is loaded
+                Func<bool> started = () => C<bool>("bFinisedPreview") && C<System.Threading.Thread>("oThread")?.IsAlive == false;
+                Pump(started);
+                Assert.True(started());
             }
 
             static string Message(int index) { return oLang.oReadLangFromIni("MessageBox", index.ToString()).Split('/')[4]; }

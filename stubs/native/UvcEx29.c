@@ -18,6 +18,7 @@ enum { CAMCTL = 1, EXPOSURE = 4, FOCUS = 6, AUTO = 1 };
 static int opened, sensor, led, dsp_mode, running, af_pending, ae_pending;
 static int detect[5];                  /* focus, exposure, LED key, zoom, auto exposure */
 static void *hwnd_msg;
+static MonoDomain *hwnd_domain;        /* the application domain of the window given */
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 
 static int (*get_prop)(int, int, int *, int *);
@@ -77,13 +78,15 @@ static void *detector(void *arg)
     lf = cur(FOCUS, NULL); le = cur(EXPOSURE, NULL);
     si_post(hwnd_msg, WM_INITIAL_UVCHKSSENSOR, NULL, NULL);
     while (opened && any && !mono_runtime_is_shutting_down()) {
+        if (mono_domain_get() != hwnd_domain) mono_domain_set(hwnd_domain, FALSE);   /* re-armed from another */
         f = cur(FOCUS, NULL);
         if (detect[0] && (af_pending || f != lf)) {
             af_pending = 0; lf = f;
             si_post(hwnd_msg, WM_DRAW_PICTURE, (void *)(intptr_t)f, NULL);
         }
         e = cur(EXPOSURE, &flags);
-        if ((detect[1] || detect[4]) && (ae_pending || (flags == AUTO && e != le))) {
+        if (flags != AUTO) ae_pending = 0;        /* set to manual before the run settled */
+        else if ((detect[1] || detect[4]) && (ae_pending || e != le)) {
             ae_pending = 0; le = e;
             si_post(hwnd_msg, WM_SCAN_SN, (void *)(intptr_t)e, NULL);
         }
@@ -105,6 +108,7 @@ int Ex29_StartThreadToDetectPropChange(void *hwnd)
     si_enter();
     if (!opened || !hwnd) return 0;
     hwnd_msg = hwnd;
+    hwnd_domain = mono_domain_get();
     cur(FOCUS, &flags);
     if (flags == AUTO) af_pending = 1;
     cur(EXPOSURE, &flags);
