@@ -107,7 +107,7 @@ namespace Tests
                     return null;
                 }
                 catch (Exception e) { return e.ToString(); }
-                finally { form.Dispose(); }
+                finally { form?.Dispose(); }
             }
 
             // Live zoom in and mirror change the camera's zoom and roll to what the program holds.
@@ -126,7 +126,7 @@ namespace Tests
                     return null;
                 }
                 catch (Exception e) { return e.ToString(); }
-                finally { form.Dispose(); }
+                finally { form?.Dispose(); }
             }
 
             // Settings > connection > Apply, as the settings menu opens the dialog: writes boolWifi
