@@ -22,7 +22,7 @@ namespace KoDraw
     [Guid("B0C9F0A2-4E1D-4C5B-8F6A-2D7E3A9C1F04")]
     [ProgId("KoDraw.KoDrawCtrl.1")]
     [ClassInterface(ClassInterfaceType.None)]
-    public class KoDrawCtrl : _DKoDraw
+    public partial class KoDrawCtrl : _DKoDraw
     {
         class Demarcate { public int id, tipId, unit; public float length, size; public string name; }
 
@@ -134,9 +134,9 @@ namespace KoDraw
 
         public void KoSetEarseType(int earseType) { }
 
-        public void KoUseTool(int tool) { }
+        public void KoUseTool(int tool) { UseTool(tool); }
 
-        public void KoApplyEffect(int effect, int value1, int value2, int range) { }
+        public void KoApplyEffect(int effect, int value1, int value2, int range) { ApplyEffect(effect, value1, value2, range); }
 
         /// <summary>(-1, n) fits the page, (-2, n) fits its width, (n, -1) is n %, (n, b) is n/b.</summary>
         public void KoCanvasZoom(int zoom, int zoomBase)
@@ -444,10 +444,12 @@ namespace KoDraw
             e.Graphics.DrawImage(ink, 0, 0, ink.Width, ink.Height);
             if (drag != null && mode == 0)
                 Draw(e.Graphics, drag, null);
+            PaintTools(e.Graphics);
         }
 
         void OnMouseDown(object sender, MouseEventArgs e)
         {
+            if (ToolMouse(e, 0)) return;
             if (e.Button != MouseButtons.Left) return;
             sink.OnLButtonDown(e.X, e.Y, 1);
             if (back == null) return;
@@ -457,6 +459,7 @@ namespace KoDraw
 
         void OnMouseMove(object sender, MouseEventArgs e)
         {
+            if (ToolMouse(e, 1)) return;
             if (drag == null) return;
             PointF p = ToImage(e.Location);
             if (mode == 6)
@@ -479,6 +482,7 @@ namespace KoDraw
 
         void OnMouseUp(object sender, MouseEventArgs e)
         {
+            if (ToolMouse(e, 2)) return;
             if (e.Button == MouseButtons.Right)
             {
                 Point s = host.PointToScreen(e.Location);
@@ -614,6 +618,14 @@ namespace KoDraw
                 using (Brush brush = new SolidBrush(fore))
                 using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(10, 12 / zoom)))
                     g.DrawString(label, font, brush, b);
+        }
+
+        // InsertImage: temporary until the entity model lands
+        void InsertImage(Image img, RectangleF where)
+        {
+            using (Graphics g = Graphics.FromImage(ink))
+                g.DrawImage(img, where);
+            Changed();
         }
     }
 }
