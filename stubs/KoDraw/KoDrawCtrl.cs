@@ -3,7 +3,7 @@
 // It shows an image file, zooms, rotates, flips and crops it, draws and erases with the mouse, undoes and
 // redoes, measures and calibrates from the dragged points, and saves in the format of the file extension.
 // Numbers (function modes, entity types, operations, units) follow the program's own oDraw.cs.
-// Effects, tools, text, clipboard, layers and full screen stay plain.
+// Effects and tools are in KoDrawTools.cs; text, clipboard, layers and full screen stay plain.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

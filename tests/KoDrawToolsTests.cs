@@ -1,0 +1,220 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AxKoDrawLib;
+using Veltetec;
+using Xunit;
+
+namespace Tests
+{
+    // The document tabs' effects and tools, each through MainForm's own handler on the selected
+    // board holding a picture, in an application domain of its own as in MainFormTests.
+    public class KoDrawToolsTests
+    {
+        public class Probe : MarshalByRefObject
+        {
+            MainForm form;
+            AxKoDraw board;
+
+            static object Field(object o, string name)
+            {
+                return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+            }
+
+            static void Raise(Control c, string name, object e)
+            {
+                c.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new[] { e });
+            }
+
+            void Click(string handler)
+            {
+                typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Application.DoEvents();
+            }
+
+            void Mouse(Control c, string name, int x, int y)
+            {
+                Raise(c, name, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            }
+
+            // The board as it is painted.
+            Bitmap Paint()
+            {
+                Bitmap b = new Bitmap(board.Width, board.Height);
+                using (Graphics g = Graphics.FromImage(b)) Raise(board, "OnPaint", new PaintEventArgs(g, board.ClientRectangle));
+                return b;
+            }
+
+            // Starts the main window, then opens a picture, red on its left half and blue on its right,
+            // on the selected board.
+            void Start()
+            {
+                form = new MainForm();
+                form.Show();
+                DateTime end = DateTime.Now.AddSeconds(20);
+                System.Threading.Thread loader;
+                while (((loader = (System.Threading.Thread)Field(form, "oThread")) == null || loader.IsAlive) && DateTime.Now < end)
+                    Application.DoEvents();
+                KoWindow wnds = (KoWindow)Field(form, "wnds");
+                board = wnds.KoWindows[wnds.SelectedWindowIndex];
+                string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+                using (Bitmap b = new Bitmap(200, 100))
+                {
+                    using (Graphics g = Graphics.FromImage(b))
+                    {
+                        g.Clear(Color.Red);
+                        g.FillRectangle(Brushes.Blue, 100, 0, 100, 100);
+                    }
+                    b.Save(path);
+                }
+                board.KoNewDocument(path, -1);
+                board.KoCanvasZoom(-1, 100);
+                Application.DoEvents();
+            }
+
+            public string Run(string job)
+            {
+                try
+                {
+                    Start();
+                    typeof(Probe).GetMethod(job).Invoke(this, null);
+                    return null;
+                }
+                catch (Exception e) { return e.ToString(); }
+                finally { form.Dispose(); }
+            }
+
+            // 特效 灰度: the saved picture is gray; undo brings the colours back.
+            public void Gray()
+            {
+                string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+                Click("btEfGray_Click");
+                Assert.Equal(1, board.KoCheckModify());
+                board.KoSaveFile(saved, 0);
+                using (Bitmap b = new Bitmap(saved))
+                    foreach (Point p in new[] { new Point(50, 50), new Point(150, 50) })
+                    {
+                        Color c = b.GetPixel(p.X, p.Y);
+                        Assert.True(c.R == c.G && c.G == c.B && c.R > 0 && c.R < 255, c.ToString());
+                    }
+                Click("btUndo_Click");
+                board.KoSaveFile(saved, 0);
+                using (Bitmap b = new Bitmap(saved))
+                    Assert.Equal(Color.Red.ToArgb(), b.GetPixel(50, 50).ToArgb());
+            }
+
+            // 形状 尺子: the ruler is drawn over the board and follows a drag that starts on it.
+            public void Ruler()
+            {
+                Bitmap plain = Paint();
+                Click("btToolRuler_Click");
+                Rectangle before = Changed(plain);
+                Assert.False(before.IsEmpty);
+                Point from = new Point(before.X + before.Width / 2, before.Y + before.Height / 2);
+                Mouse(board, "OnMouseDown", from.X, from.Y);
+                Mouse(board, "OnMouseMove", from.X + 20, from.Y - 15);
+                Mouse(board, "OnMouseUp", from.X + 20, from.Y - 15);
+                Assert.Equal(new Rectangle(before.X + 20, before.Y - 15, before.Width, before.Height), Changed(plain));
+                Click("btToolRuler_Click");
+                Assert.True(Changed(plain).IsEmpty);
+            }
+
+            // The bounds of what the active tool paints over the board.
+            Rectangle Changed(Bitmap plain)
+            {
+                int x0 = int.MaxValue, y0 = int.MaxValue, x1 = -1, y1 = -1;
+                using (Bitmap b = Paint())
+                    for (int y = 0; y < b.Height; y++)
+                        for (int x = 0; x < b.Width; x++)
+                            if (b.GetPixel(x, y) != plain.GetPixel(x, y))
+                            {
+                                x0 = Math.Min(x0, x); y0 = Math.Min(y0, y); x1 = Math.Max(x1, x); y1 = Math.Max(y1, y);
+                            }
+                return x1 < 0 ? Rectangle.Empty : Rectangle.FromLTRB(x0, y0, x1 + 1, y1 + 1);
+            }
+
+            // 幻灯 聚光灯: the board is dark but for a circle under the mouse.
+            public void Spotlight()
+            {
+                Point at = new Point(board.Width / 4, board.Height / 2);
+                Color lit, far;
+                using (Bitmap b = Paint())
+                {
+                    lit = b.GetPixel(at.X, at.Y);
+                    far = b.GetPixel(board.Width * 3 / 4, at.Y);
+                }
+                Click("btToolSpotlight_Click");
+                Mouse(board, "OnMouseMove", at.X, at.Y);
+                using (Bitmap b = Paint())
+                {
+                    Assert.Equal(lit.ToArgb(), b.GetPixel(at.X, at.Y).ToArgb());
+                    Assert.True(b.GetPixel(board.Width * 3 / 4, at.Y).GetBrightness() < far.GetBrightness() / 3);
+                }
+            }
+
+            // 截图 矩形: with 截图时隐藏当前窗口 ticked the window hides; the dragged rectangle of the screen
+            // goes into the middle of the picture, and the window comes back.
+            public void RectangleCapture()
+            {
+                ((CheckBox)Field(form, "ckCapHide")).Checked = true;
+                using (Form lime = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(0, 0, 100, 100), BackColor = Color.Lime, TopMost = true })
+                {
+                    lime.Show();
+                    for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                    Click("btToolCaprect_Click");
+                    Assert.False(form.Visible);
+                    Form over = Application.OpenForms.Cast<Form>().Single(f => f.Bounds == Screen.PrimaryScreen.Bounds);
+                    Mouse(over, "OnMouseDown", 10, 10);
+                    Mouse(over, "OnMouseMove", 60, 40);
+                    Mouse(over, "OnMouseUp", 60, 40);
+                }
+                Assert.True(form.Visible);
+                string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+                board.KoSaveFile(saved, 0);
+                using (Bitmap b = new Bitmap(saved))
+                {
+                    Assert.Equal(Color.Lime.ToArgb(), b.GetPixel(100, 50).ToArgb());
+                    Assert.Equal(Color.Red.ToArgb(), b.GetPixel(70, 50).ToArgb());
+                }
+            }
+
+            // 工具 时钟: a window shows the time.
+            public void Clock()
+            {
+                Click("btToolClock_Click");
+                Form clock = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Clock");
+                TimeSpan shown = DateTime.ParseExact(clock.Controls[0].Text, "HH:mm:ss", null).TimeOfDay;
+                Assert.True(Math.Abs((DateTime.Now.TimeOfDay - shown).TotalSeconds) < 5, clock.Controls[0].Text);
+            }
+        }
+
+        static void Run(string job)
+        {
+            AppDomain domain = AppDomain.CreateDomain("MainForm", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                Probe probe = (Probe)domain.CreateInstanceAndUnwrap(typeof(Probe).Assembly.FullName, typeof(Probe).FullName);
+                Assert.Null(probe.Run(job));
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        [Fact]
+        public void GrayEffectGraysThePictureAndUndoes() { Run("Gray"); }
+
+        [Fact]
+        public void RulerAppearsAndIsDragged() { Run("Ruler"); }
+
+        [Fact]
+        public void SpotlightDarkensAllButTheMouse() { Run("Spotlight"); }
+
+        [Fact]
+        public void RectangleCaptureInsertsTheScreenArea() { Run("RectangleCapture"); }
+
+        [Fact]
+        public void ClockShowsTheTime() { Run("Clock"); }
+    }
+}
