@@ -92,7 +92,7 @@ namespace KoDraw
                     {
                         int shift = 16 - 8 * s, v = (c >> shift) & 255;
                         if (effect == 0 || effect == 3) v = l;
-                        else if (effect == 1) v = l >= (value1 > 0 ? value1 : 128) ? 255 : 0;
+                        else if (effect == 1) v = l >= value1 ? 255 : 0;
                         else if (effect == 2) v = 255 - v;
                         else if (effect == 10 && s == 0 && r > 80 && r > g + b) v = (g + b) / 2;
                         else if (effect == 12) v += noise;
@@ -246,6 +246,7 @@ namespace KoDraw
                 return;
             }
             Form f = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = screen, TopMost = true, ShowInTaskbar = false, BackgroundImage = shot, Cursor = Cursors.Cross };
+            f.FormClosed += delegate { shot.Dispose(); };
             List<Point> path = new List<Point>();
             bool down = false;
             Func<Rectangle> chosen = delegate
