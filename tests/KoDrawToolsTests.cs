@@ -194,12 +194,8 @@ namespace Tests
         static void Run(string job)
         {
             AppDomain domain = AppDomain.CreateDomain("MainForm", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                Probe probe = (Probe)domain.CreateInstanceAndUnwrap(typeof(Probe).Assembly.FullName, typeof(Probe).FullName);
-                Assert.Null(probe.Run(job));
-            }
-            finally { AppDomain.Unload(domain); }
+            Probe probe = (Probe)domain.CreateInstanceAndUnwrap(typeof(Probe).Assembly.FullName, typeof(Probe).FullName);
+            Assert.Null(probe.Run(job));
         }
 
         [Fact]
