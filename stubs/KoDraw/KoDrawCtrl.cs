@@ -6,6 +6,7 @@
 // undone and redone; measures and calibrations come from the dragged points. Full screen moves the board
 // into a borderless top-most window. Numbers (function modes, entity types, operations, units) follow the
 // program's own oDraw.cs.
+// Image effects, instruments, presentation covers, screen capture and desk tools are in KoDrawTools.cs.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -24,7 +25,7 @@ namespace KoDraw
     [Guid("B0C9F0A2-4E1D-4C5B-8F6A-2D7E3A9C1F04")]
     [ProgId("KoDraw.KoDrawCtrl.1")]
     [ClassInterface(ClassInterfaceType.None)]
-    public class KoDrawCtrl : _DKoDraw
+    public partial class KoDrawCtrl : _DKoDraw
     {
         class Demarcate { public int id, tipId, unit; public float length, size; public string name; }
 
@@ -182,9 +183,9 @@ namespace KoDraw
         /// <summary>EEarseMode: 2 clears the dragged rectangle, 3 removes the entity clicked, others erase along the drag.</summary>
         public void KoSetEarseType(int earseType) { eraseType = earseType; }
 
-        public void KoUseTool(int tool) { }
+        public void KoUseTool(int tool) { UseTool(tool); }
 
-        public void KoApplyEffect(int effect, int value1, int value2, int range) { }
+        public void KoApplyEffect(int effect, int value1, int value2, int range) { ApplyEffect(effect, value1, value2, range); }
 
         /// <summary>(-1, n) fits the page, (-2, n) fits its width, (n, -1) is n %, (n, b) is n/b.</summary>
         public void KoCanvasZoom(int zoom, int zoomBase)
@@ -591,10 +592,12 @@ namespace KoDraw
                     e.Graphics.DrawRectangle(pen, Rectangle.Round(Box(new Entity { pts = new List<PointF> { drag[0], drag[drag.Count - 1] } })));
             if (drag != null && mode == 0)
                 Draw(e.Graphics, drag, null);
+            PaintTools(e.Graphics);
         }
 
         void OnMouseDown(object sender, MouseEventArgs e)
         {
+            if (ToolMouse(e, 0)) return;
             if (e.Button != MouseButtons.Left) return;
             sink.OnLButtonDown(e.X, e.Y, 1);
             if (back == null) return;
@@ -619,6 +622,7 @@ namespace KoDraw
 
         void OnMouseMove(object sender, MouseEventArgs e)
         {
+            if (ToolMouse(e, 1)) return;
             if (drag == null) return;
             PointF p = ToImage(e.Location);
             if (mode == 6)
@@ -646,6 +650,7 @@ namespace KoDraw
 
         void OnMouseUp(object sender, MouseEventArgs e)
         {
+            if (ToolMouse(e, 2)) return;
             if (e.Button == MouseButtons.Right)
             {
                 Point s = host.PointToScreen(e.Location);
