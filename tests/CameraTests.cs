@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Veltetec;
 using Veltetec.oComponent2;
@@ -12,24 +11,8 @@ namespace Tests
     public class CameraTests
     {
         // Each start runs in an application domain of its own, as a start of the program would.
-        public class Probe : MarshalByRefObject
+        public class Probe : FormProbe
         {
-            MainForm form;
-
-            static object Field(object o, string name)
-            {
-                return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-            }
-            T C<T>(string name) { return (T)Field(form, name); }
-            void Handler(string name, object sender)
-            {
-                typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, new[] { sender, EventArgs.Empty });
-            }
-            static void Pump(Func<bool> until)
-            {
-                for (DateTime end = DateTime.Now.AddSeconds(20); !until() && DateTime.Now < end; System.Threading.Thread.Sleep(20))
-                    Application.DoEvents();
-            }
             static string Ini(string key)
             {
                 return oLang.oReadStringFromIni("DefaultSetting", key, Path.Combine(Application.StartupPath, "Setting.ini"));
@@ -68,12 +51,7 @@ namespace Tests
             void Start()
             {
                 Environment.CurrentDirectory = Application.StartupPath;   // run.sh starts the program there
-                form = new MainForm();
-                form.Show();
-                // until the preview has started and the document list (a thread of the form's) is loaded
-                Func<bool> started = () => C<bool>("bFinisedPreview") && C<System.Threading.Thread>("oThread")?.IsAlive == false;
-                Pump(started);
-                Assert.True(started());
+                Show(() => Get<bool>("bFinisedPreview"));   // until the preview has started too
             }
 
             static string Message(int index) { return oLang.oReadLangFromIni("MessageBox", index.ToString()).Split('/')[4]; }
@@ -83,11 +61,11 @@ namespace Tests
             // the auto exposure the detector reports.
             public string Exposure()
             {
-                try
+                return Run(() =>
                 {
                     Start();
-                    CheckBox ckExp = C<CheckBox>("ckExp");
-                    TrackBar tbExp = C<TrackBar>("tbExp");
+                    CheckBox ckExp = Get<CheckBox>("ckExp");
+                    TrackBar tbExp = Get<TrackBar>("tbExp");
                     int val = 0, flags = 0;
                     ckExp.Checked = false;
                     int start = tbExp.Value;
@@ -104,16 +82,13 @@ namespace Tests
                     Assert.Equal(oDshow.PROP_AUTO, flags);
                     Assert.NotEqual(20, val);
                     Assert.Equal(val, tbExp.Value);
-                    return null;
-                }
-                catch (Exception e) { return e.ToString(); }
-                finally { form?.Dispose(); }
+                });
             }
 
             // Live zoom in and mirror change the camera's zoom and roll to what the program holds.
             public string ZoomAndMirror()
             {
-                try
+                return Run(() =>
                 {
                     Start();
                     int zoom = 0, roll = 0, flags = 0;
@@ -123,10 +98,7 @@ namespace Tests
                     oDshow.oDshow_GetCurVideoProp(oDshow.PropType.CamCtl, oDshow.PropIndex.Hue, ref roll, ref flags);
                     Assert.Equal(new[] { 1, 1 }, new[] { oDshow.Cam.Zoom.CurVal, oDshow.Cam.Roll.CurVal });
                     Assert.Equal(new[] { 1, 1 }, new[] { zoom, roll });
-                    return null;
-                }
-                catch (Exception e) { return e.ToString(); }
-                finally { form?.Dispose(); }
+                });
             }
 
             // Settings > connection > Apply, as the settings menu opens the dialog: writes boolWifi
@@ -166,27 +138,23 @@ namespace Tests
                     Start();
                     t.Dispose();
                     Assert.Equal(Message(29), shown);
-                    Assert.Equal(new[] { "tabpPreview", "tabpDoc" }, C<TabControl>("tabMain").TabPages.Cast<TabPage>().Select(p => p.Name));
+                    Assert.Equal(new[] { "tabpPreview", "tabpDoc" }, Get<TabControl>("tabMain").TabPages.Cast<TabPage>().Select(p => p.Name));
                     Handler("btSnap_Click", null);
-                    Pump(() => File.Exists(C<string>("Temp")));
-                    Assert.True(File.Exists(C<string>("Temp")));
-                    File.Delete(C<string>("Temp"));
+                    Pump(() => File.Exists(Get<string>("Temp")));
+                    Assert.True(File.Exists(Get<string>("Temp")));
+                    File.Delete(Get<string>("Temp"));
                     return null;
                 }
                 catch (Exception e)
                 {
-                    if (form != null) ((System.Timers.Timer)Field(form, "StartSuccess")).Enabled = false;   // it would end the process
+                    if (form != null) Get<System.Timers.Timer>("StartSuccess").Enabled = false;   // it would end the process
                     return e.ToString();
                 }
                 finally { t.Dispose(); }
             }
         }
 
-        static Probe Domain()
-        {
-            AppDomain domain = AppDomain.CreateDomain("Camera", null, AppDomain.CurrentDomain.SetupInformation);
-            return (Probe)domain.CreateInstanceAndUnwrap(typeof(Probe).Assembly.FullName, typeof(Probe).FullName);
-        }
+        static Probe Domain() { return FormProbe.Create<Probe>(); }
 
         [Fact]
         public void ExposureReachesTheCameraAndTheSliderFollowsTheDetector()

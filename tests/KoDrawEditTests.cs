@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
-using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using AxKoDrawLib;
-using Veltetec;
 using Xunit;
 
 namespace Tests
@@ -13,27 +10,10 @@ namespace Tests
     // 300x200 picture at 100 %: board point = picture point + half the margin.
     public class KoDrawEditTests
     {
-        public class Probe : MarshalByRefObject
+        public class Probe : FormProbe
         {
-            MainForm form;
-            AxKoDraw board;
-
-            static object Get(object o, string name)
-            {
-                return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-            }
-
-            static void Call(object o, string name, params object[] args)
-            {
-                MethodInfo m = null;
-                for (Type t = o.GetType(); m == null; t = t.BaseType) m = t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                m.Invoke(o, args);
-            }
-
             // A button of the form clicked: an oCheckButton toggles, then its Click reaches MainForm.
             void Click(string button) { Call(Get(form, button), "OnClick", EventArgs.Empty); }
-
-            void Handler(string name) { Call(form, name, null, EventArgs.Empty); }
 
             void Mouse(string name, int x, int y)
             {
@@ -49,31 +29,14 @@ namespace Tests
 
             void Open(bool square)
             {
-                form = new MainForm();
-                form.Show();
-                DateTime end = DateTime.Now.AddSeconds(20);
-                System.Threading.Thread loader;
-                while (((loader = (System.Threading.Thread)Get(form, "oThread")) == null || loader.IsAlive) && DateTime.Now < end)
-                    Application.DoEvents();
-                string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
-                using (Bitmap b = new Bitmap(300, 200))
+                Show();
+                string path = Picture(300, 200, g =>
                 {
-                    using (Graphics g = Graphics.FromImage(b))
-                    {
-                        g.Clear(Color.White);
-                        if (square) g.FillRectangle(Brushes.Black, 100, 50, 100, 100);
-                    }
-                    b.Save(path);
-                }
-                board = (AxKoDraw)((Control)Get(form, "pnPosition")).Controls["pnDoc1"];
+                    g.Clear(Color.White);
+                    if (square) g.FillRectangle(Brushes.Black, 100, 50, 100, 100);
+                });
+                board = (AxKoDraw)Get<Control>("pnPosition").Controls["pnDoc1"];
                 board.KoNewDocument(path, 100);
-            }
-
-            Bitmap Saved()
-            {
-                string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
-                board.KoSaveFile(path, 0);
-                return new Bitmap(path);
             }
 
             static bool Ink(Bitmap b, int x, int y) { return b.GetPixel(x, y).ToArgb() != Color.White.ToArgb(); }
@@ -84,13 +47,6 @@ namespace Tests
                 Drag(50, 50, 250, 50);
                 Drag(50, 150, 250, 150);
                 Click("btPencil");
-            }
-
-            string Run(Action job)
-            {
-                try { job(); return null; }
-                catch (Exception e) { return e.ToString(); }
-                finally { form.Dispose(); }
             }
 
             public string SelectMoveCopyPasteUndo()
@@ -231,7 +187,7 @@ namespace Tests
                 return Run(() =>
                 {
                     Size size = board.Size;
-                    ((TabControl)Get(form, "tabMain")).SelectedIndex = 2;
+                    Get<TabControl>("tabMain").SelectedIndex = 2;
                     Handler("btFullScreen_Click");
                     Assert.NotSame(form, board.FindForm());
                     Assert.Equal(Screen.FromControl(board).Bounds.Size, board.Size);
@@ -242,11 +198,7 @@ namespace Tests
             }
         }
 
-        static Probe Start()
-        {
-            AppDomain domain = AppDomain.CreateDomain("KoDrawEdit", null, AppDomain.CurrentDomain.SetupInformation);
-            return (Probe)domain.CreateInstanceAndUnwrap(typeof(Probe).Assembly.FullName, typeof(Probe).FullName);
-        }
+        static Probe Start() { return FormProbe.Create<Probe>(); }
 
         // J37: two strokes; one is selected (OnSelectObject) and dragged, copied and pasted (three
         // strokes); two undos leave the first two where they were drawn.

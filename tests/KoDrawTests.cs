@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -21,16 +20,7 @@ namespace Tests
         }
 
         // A white 300x200 picture: fitted on a 600x400 board, board (x, y) is picture (x/2, y/2).
-        static string Picture()
-        {
-            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
-            using (Bitmap b = new Bitmap(300, 200))
-            {
-                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.White);
-                b.Save(path);
-            }
-            return path;
-        }
+        static string Picture() { return FormProbe.Picture(300, 200, g => g.Clear(Color.White)); }
 
         static void Mouse(Control c, string name, MouseButtons button, int x, int y)
         {

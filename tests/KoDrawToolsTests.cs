@@ -1,11 +1,7 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using AxKoDrawLib;
-using Veltetec;
 using Xunit;
 
 namespace Tests
@@ -14,95 +10,58 @@ namespace Tests
     // board holding a picture, in an application domain of its own as in MainFormTests.
     public class KoDrawToolsTests
     {
-        public class Probe : MarshalByRefObject
+        public class Probe : FormProbe
         {
-            MainForm form;
-            AxKoDraw board;
-
-            static object Field(object o, string name)
-            {
-                return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-            }
-
-            static void Raise(Control c, string name, object e)
-            {
-                c.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new[] { e });
-            }
-
             void Click(string handler)
             {
-                typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Handler(handler);
                 Application.DoEvents();
             }
 
             void Mouse(Control c, string name, int x, int y)
             {
-                Raise(c, name, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                Call(c, name, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
             }
 
             // The board as it is painted.
             Bitmap Paint()
             {
                 Bitmap b = new Bitmap(board.Width, board.Height);
-                using (Graphics g = Graphics.FromImage(b)) Raise(board, "OnPaint", new PaintEventArgs(g, board.ClientRectangle));
+                using (Graphics g = Graphics.FromImage(b)) Call(board, "OnPaint", new PaintEventArgs(g, board.ClientRectangle));
                 return b;
             }
 
             // Starts the main window, then opens a picture, red on its left half and blue on its right,
             // on the selected board.
-            void Start()
+            public string Run(string job)
             {
-                form = new MainForm();
-                form.Show();
-                DateTime end = DateTime.Now.AddSeconds(20);
-                System.Threading.Thread loader;
-                while (((loader = (System.Threading.Thread)Field(form, "oThread")) == null || loader.IsAlive) && DateTime.Now < end)
-                    Application.DoEvents();
-                KoWindow wnds = (KoWindow)Field(form, "wnds");
-                board = wnds.KoWindows[wnds.SelectedWindowIndex];
-                string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
-                using (Bitmap b = new Bitmap(200, 100))
+                return Run(() =>
                 {
-                    using (Graphics g = Graphics.FromImage(b))
+                    Show();
+                    Open(Picture(200, 100, g =>
                     {
                         g.Clear(Color.Red);
                         g.FillRectangle(Brushes.Blue, 100, 0, 100, 100);
-                    }
-                    b.Save(path);
-                }
-                board.KoNewDocument(path, -1);
-                board.KoCanvasZoom(-1, 100);
-                Application.DoEvents();
-            }
-
-            public string Run(string job)
-            {
-                try
-                {
-                    Start();
+                    }));
+                    board.KoCanvasZoom(-1, 100);
+                    Application.DoEvents();
                     typeof(Probe).GetMethod(job).Invoke(this, null);
-                    return null;
-                }
-                catch (Exception e) { return e.ToString(); }
-                finally { form.Dispose(); }
+                });
             }
 
             // 特效 灰度: the saved picture is gray; undo brings the colours back.
             public void Gray()
             {
-                string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
                 Click("btEfGray_Click");
                 Assert.Equal(1, board.KoCheckModify());
-                board.KoSaveFile(saved, 0);
-                using (Bitmap b = new Bitmap(saved))
+                using (Bitmap b = Saved())
                     foreach (Point p in new[] { new Point(50, 50), new Point(150, 50) })
                     {
                         Color c = b.GetPixel(p.X, p.Y);
                         Assert.True(c.R == c.G && c.G == c.B && c.R > 0 && c.R < 255, c.ToString());
                     }
                 Click("btUndo_Click");
-                board.KoSaveFile(saved, 0);
-                using (Bitmap b = new Bitmap(saved))
+                using (Bitmap b = Saved())
                     Assert.Equal(Color.Red.ToArgb(), b.GetPixel(50, 50).ToArgb());
             }
 
@@ -159,7 +118,7 @@ namespace Tests
             // goes into the middle of the picture, and the window comes back.
             public void RectangleCapture()
             {
-                ((CheckBox)Field(form, "ckCapHide")).Checked = true;
+                Get<CheckBox>("ckCapHide").Checked = true;
                 using (Form lime = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(0, 0, 100, 100), BackColor = Color.Lime, TopMost = true })
                 {
                     lime.Show();
@@ -172,9 +131,7 @@ namespace Tests
                     Mouse(over, "OnMouseUp", 60, 40);
                 }
                 Assert.True(form.Visible);
-                string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
-                board.KoSaveFile(saved, 0);
-                using (Bitmap b = new Bitmap(saved))
+                using (Bitmap b = Saved())
                 {
                     Assert.Equal(Color.Lime.ToArgb(), b.GetPixel(100, 50).ToArgb());
                     Assert.Equal(Color.Red.ToArgb(), b.GetPixel(70, 50).ToArgb());
@@ -193,9 +150,7 @@ namespace Tests
 
         static void Run(string job)
         {
-            AppDomain domain = AppDomain.CreateDomain("MainForm", null, AppDomain.CurrentDomain.SetupInformation);
-            Probe probe = (Probe)domain.CreateInstanceAndUnwrap(typeof(Probe).Assembly.FullName, typeof(Probe).FullName);
-            Assert.Null(probe.Run(job));
+            Assert.Null(FormProbe.Create<Probe>().Run(job));
         }
 
         [Fact]

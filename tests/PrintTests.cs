@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -14,11 +13,8 @@ namespace Tests
 {
     public class PrintTests
     {
-        // Runs in an application domain of its own, as the main window does in MainFormTests.
-        public class Probe : MarshalByRefObject
+        public class Probe : FormProbe
         {
-            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
             // cups-pdf's folder: the Out of its configuration, where ${HOME} is the printing user's
             // home in passwd (not $HOME).
             static string PdfFolder()
@@ -30,24 +26,12 @@ namespace Tests
 
             public string PrintFromPreview()
             {
-                MainForm form = new MainForm();
-                try
+                return Run(() =>
                 {
-                    form.Show();
-                    DateTime end = DateTime.Now.AddSeconds(20);
-                    Thread loader;
-                    while (((loader = (Thread)typeof(MainForm).GetField("oThread", Any).GetValue(form)) == null || loader.IsAlive) && DateTime.Now < end)
-                        Application.DoEvents();
-
-                    string picture = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
-                    using (Bitmap b = new Bitmap(400, 300))
-                    {
-                        using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red);
-                        b.Save(picture);
-                    }
-                    KoWindow wnds = (KoWindow)typeof(MainForm).GetField("wnds", Any).GetValue(form);
-                    wnds.KoWindows[wnds.SelectedWindowIndex].KoNewDocument(picture, -1);
-                    ((string[])typeof(MainForm).GetField("CurFilePath", Any).GetValue(form))[wnds.SelectedWindowIndex] = picture;
+                    Show();
+                    string picture = Picture(400, 300, g => g.Clear(Color.Red));
+                    Open(picture);
+                    Get<string[]>("CurFilePath")[Get<KoWindow>("wnds").SelectedWindowIndex] = picture;
 
                     string folder = PdfFolder();
                     string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
@@ -60,17 +44,17 @@ namespace Tests
                         {
                             ToolBar bar = open.Controls.OfType<ToolBar>().FirstOrDefault();
                             if (open is PrintPreviewDialog && bar != null)
-                                typeof(ToolBar).GetMethod("OnButtonClick", Any).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
+                                Call(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0]));
                             open.Close();
                         }
                     };
                     timer.Start();
-                    typeof(MainForm).GetMethod("btDocPrint_Click", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Handler("btDocPrint_Click");
                     timer.Dispose();
 
                     // cups-pdf writes the page once the job has passed through cupsd.
                     string pdf = null;
-                    end = DateTime.Now.AddSeconds(30);
+                    DateTime end = DateTime.Now.AddSeconds(30);
                     do
                     {
                         Thread.Sleep(200);
@@ -80,10 +64,7 @@ namespace Tests
                     string text = File.ReadAllText(pdf, Encoding.ASCII);
                     Assert.Single(Regex.Matches(text, @"/Type\s*/Page\b").Cast<Match>());
                     Assert.Single(Regex.Matches(text, @"/Subtype\s*/Image\b").Cast<Match>());
-                    return null;
-                }
-                catch (Exception e) { return e.ToString(); }
-                finally { form.Dispose(); }
+                });
             }
         }
 
@@ -93,9 +74,7 @@ namespace Tests
         [Fact]
         public void PreviewPrintsTheBoardsPictureToPdf()
         {
-            AppDomain domain = AppDomain.CreateDomain("Print", null, AppDomain.CurrentDomain.SetupInformation);
-            Probe probe = (Probe)domain.CreateInstanceAndUnwrap(typeof(Probe).Assembly.FullName, typeof(Probe).FullName);
-            Assert.Null(probe.PrintFromPreview());
+            Assert.Null(FormProbe.Create<Probe>().PrintFromPreview());
         }
     }
 }

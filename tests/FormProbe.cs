@@ -1,0 +1,96 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AxKoDrawLib;
+using Veltetec;
+using Xunit;
+
+namespace Tests
+{
+    // The base of the tests' probes that start the main window. Each probe runs in an application
+    // domain of its own, where the camera stand-ins' messages reach the form as they do in the program.
+    public class FormProbe : MarshalByRefObject
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        protected MainForm form;
+        protected AxKoDraw board;
+
+        // A probe of type T, made in a new application domain.
+        public static T Create<T>() where T : FormProbe
+        {
+            AppDomain domain = AppDomain.CreateDomain(typeof(T).Name, null, AppDomain.CurrentDomain.SetupInformation);
+            return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
+        }
+
+        protected static object Get(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
+
+        protected T Get<T>(string name) { return (T)Get(form, name); }
+
+        // Calls a method of o's type or of its nearest base that declares it.
+        protected static void Call(object o, string name, params object[] args)
+        {
+            MethodInfo m = null;
+            for (Type t = o.GetType(); m == null; t = t.BaseType) m = t.GetMethod(name, Any | BindingFlags.DeclaredOnly);
+            m.Invoke(o, args);
+        }
+
+        protected void Handler(string name, object sender = null) { Call(form, name, sender, EventArgs.Empty); }
+
+        protected static void Pump(Func<bool> until, int seconds = 20)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); !until() && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+        }
+
+        // Shows the main window and waits until it is ready (when asked) and the document list is
+        // loaded: it loads on a thread of the form's (started at Load, or when the camera's preview
+        // has started) that calls back into the form.
+        protected void Show(Func<bool> ready = null)
+        {
+            form = new MainForm();
+            form.Show();
+            Func<bool> started = () => (ready == null || ready()) && Get<Thread>("oThread")?.IsAlive == false;
+            Pump(started);
+            Assert.True(started());
+        }
+
+        // Runs a job; its failure as text, or null.
+        protected string Run(Action job)
+        {
+            try { job(); return null; }
+            catch (Exception e) { return e.ToString(); }
+            finally { form?.Dispose(); }
+        }
+
+        // A w x h picture drawn by draw, saved in a PNG file; its path.
+        public static string Picture(int w, int h, Action<Graphics> draw)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            using (Bitmap b = new Bitmap(w, h))
+            {
+                using (Graphics g = Graphics.FromImage(b)) draw(g);
+                b.Save(path);
+            }
+            return path;
+        }
+
+        // Opens the picture on the selected board, fitted.
+        protected void Open(string picture)
+        {
+            KoWindow wnds = Get<KoWindow>("wnds");
+            board = wnds.KoWindows[wnds.SelectedWindowIndex];
+            board.KoNewDocument(picture, -1);
+        }
+
+        // The board's picture, saved.
+        protected Bitmap Saved()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            board.KoSaveFile(path, 0);
+            return new Bitmap(path);
+        }
+    }
+}
