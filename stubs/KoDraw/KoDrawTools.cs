@@ -196,8 +196,11 @@ namespace KoDraw
                     if (tool == 0)
                         using (GraphicsPath hole = new GraphicsPath())
                         {
+                            // The path's alternate fill cuts the hole: libgdiplus fails a region made from a path over about 2 megapixels (full screen).
+                            hole.AddRectangle(all);
                             hole.AddEllipse(toolMouse.X - d / 2, toolMouse.Y - d / 2, d, d);
-                            r.Exclude(hole);
+                            g.FillPath(dark, hole);
+                            r.MakeEmpty();
                         }
                     else if (tool == 1) r.Intersect(new RectangleF(cover.X, cover.Y, all.Width, all.Height));
                     else if (tool == 2) r.Exclude(new RectangleF(0, 0, all.Width, reveal));
