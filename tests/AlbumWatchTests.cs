@@ -31,7 +31,6 @@ namespace Tests
                     }
                     finally
                     {
-                        Get<Veltetec.oPhotoAlbum2.oListView>("olv").Dispose();
                         if (file != null) File.Delete(file);
                     }
                 });

@@ -62,7 +62,13 @@ namespace Tests
         {
             try { job(); return null; }
             catch (Exception e) { return e.ToString(); }
-            finally { form?.Dispose(); }
+            finally
+            {
+                // The album's folder watchers go with the form: each holds an inotify instance, and
+                // the domains of the tests stay loaded.
+                if (form != null) ((Veltetec.oPhotoAlbum2.oListView)Get(form, "olv")).Dispose();
+                form?.Dispose();
+            }
         }
 
         // A w x h picture drawn by draw, saved in a PNG file; its path.

@@ -47,14 +47,33 @@ static void si_enter(void)
     else if (si_domain) mono_jit_thread_attach(si_domain);
 }
 
-/* Calls the static NativeUi.Ui.<name> with n arguments (pointers to values or MonoObject*). */
+/* Exported by mono but not in its installed headers. */
+void *mono_threads_enter_gc_unsafe_region(void **stackdata);
+void mono_threads_exit_gc_unsafe_region(void *cookie, void **stackdata);
+
+static MonoObject *si_invoke(const char *name, int n, void **args);
+
+/* Calls the static NativeUi.Ui.<name> with n arguments (pointers to values or MonoObject*).
+ * It runs GC Unsafe, as managed code and the mono_* calls that allocate must: called from a
+ * P/Invoke or on an attached native thread, the thread is GC Safe, and a collection or a fork
+ * (Process.Start) started there aborts the runtime. */
 static MonoObject *si_call(const char *name, int n, void **args)
+{
+    void *stack, *cookie;
+    MonoObject *r;
+    si_enter();
+    if (!si_domain) return NULL;
+    cookie = mono_threads_enter_gc_unsafe_region(&stack);
+    r = si_invoke(name, n, args);
+    mono_threads_exit_gc_unsafe_region(cookie, &stack);
+    return r;
+}
+
+static MonoObject *si_invoke(const char *name, int n, void **args)
 {
     MonoClass *k;
     MonoMethod *m;
     MonoObject *exc = NULL, *r;
-    si_enter();
-    if (!si_domain) return NULL;
     if (!si_image || si_image_domain != si_domain) {
         char path[4200];
         MonoAssembly *a;
@@ -78,7 +97,17 @@ static MonoObject *si_call(const char *name, int n, void **args)
     return r;
 }
 
-static MonoString *si_str(const char *s) { si_enter(); return s ? mono_string_new(si_domain, s) : NULL; }
+static MonoString *si_str(const char *s)
+{
+    void *stack, *cookie;
+    MonoString *r;
+    si_enter();
+    if (!s) return NULL;
+    cookie = mono_threads_enter_gc_unsafe_region(&stack);
+    r = mono_string_new(si_domain, s);
+    mono_threads_exit_gc_unsafe_region(cookie, &stack);
+    return r;
+}
 
 static int si_int(MonoObject *o) { return o ? *(int *)mono_object_unbox(o) : 0; }
 

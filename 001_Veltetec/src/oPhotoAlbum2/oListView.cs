@@ -126,17 +126,20 @@ namespace Veltetec.oPhotoAlbum2
             foreach (string f in files)
             {
                 Image thumb;
-                items.Add(MakeItem(f, out thumb));
+                ListViewItem item;
+                try { item = MakeItem(f, out thumb); }
+                catch (IOException) { continue; }   // gone since its folder was read
+                items.Add(item);
                 images.Add(thumb);
             }
             Ui(delegate
             {
                 lv.BeginUpdate();
+                // Clearing keeps the files of the watched folders and type, which the watcher may
+                // have listed since the folders were read.
                 if (clear)
-                {
-                    lv.Items.Clear();
-                    thumbs.Images.Clear();
-                }
+                    for (int i = lv.Items.Count - 1; i >= 0; i--)
+                        if (!Belongs(lv.Items[i].Name)) RemoveItem(lv.Items[i].Name);
                 for (int i = 0; i < items.Count; i++)
                 {
                     RemoveItem(items[i].Name);
@@ -447,6 +450,13 @@ namespace Veltetec.oPhotoAlbum2
                 string t = TypeOf(f);
                 if (t != null && (type == null || t == type)) queue.Add(Path.Combine(folder, Path.GetFileName(f)));
             }
+        }
+
+        private bool Belongs(string path)
+        {
+            string type = TypeOf(path);
+            lock (queue)
+                return type != null && (curType == null || curType == type) && File.Exists(path) && watchers.Exists(w => w.Path == Path.GetDirectoryName(path));
         }
 
         private void Watch(string folder)
