@@ -786,15 +786,21 @@ namespace Veltetec
             {
                 // When a process named OCR is found, this waits in one-second steps until it
                 // exits, then stops polling. If none is running, the controls are restored on this
-                // tick.
-                if (process.ProcessName == "OCR")
+                // tick. A process that has ended since the list was taken is skipped.
+                try
                 {
-                    while (!process.HasExited)
+                    if (process.ProcessName == "OCR")
                     {
-                        Thread.Sleep(0x3e8);
+                        while (!process.HasExited)
+                        {
+                            Thread.Sleep(0x3e8);
+                        }
+                        this.CheckOCR.Enabled = false;
+                        break;
                     }
-                    this.CheckOCR.Enabled = false;
-                    break;
+                }
+                catch (InvalidOperationException)
+                {
                 }
             }
             this.pbOCRwait.Visible = false;

@@ -309,10 +309,18 @@ namespace Veltetec
             //关闭所有进程名等于processName的进程
             foreach (Process p1 in p)
             {
-                if (p1.ProcessName == processName)
+                // A process that has ended since the list was taken has no name to read: it is
+                // skipped, as there is nothing left to stop.
+                try
                 {
-                    //杀死进程
-                    p1.Kill();
+                    if (p1.ProcessName == processName)
+                    {
+                        //杀死进程
+                        p1.Kill();
+                    }
+                }
+                catch (InvalidOperationException)
+                {
                 }
             }
         }
