@@ -38,7 +38,8 @@ namespace Veltetec
                     Type t = typeof(ToolTip);
                     PropertyInfo propertyInfo = t.GetProperty("Handle",
                             BindingFlags.Instance | BindingFlags.NonPublic);
-                    IntPtr retValue = (IntPtr)propertyInfo.GetValue(this, null);
+                    // Mono's ToolTip has no such property: the screen's handle (zero) measures alike.
+                    IntPtr retValue = propertyInfo == null ? IntPtr.Zero : (IntPtr)propertyInfo.GetValue(this, null);
                     return retValue;
                 }
                 return IntPtr.Zero;
