@@ -360,6 +360,7 @@ namespace KoDraw
         void Changed()
         {
             Drop(pos + 1, history.Count - pos - 1);
+            if (saved > pos) saved = -1;   // the saved step was dropped: it is no longer reachable
             history.Add(Snap());
             pos++;
             if (history.Count > 10)
