@@ -809,6 +809,7 @@ namespace Veltetec
 
         private void mnDocDelete_Click(object sender, EventArgs e)
         {
+            this.btDocDel_Click(sender, e);
         }
 
         private void mnDocExport_Click(object sender, EventArgs e)
@@ -974,10 +975,14 @@ namespace Veltetec
 
         private void Print_Click(object sender, EventArgs e)
         {
+            // Mono's print dialog wraps the document's controller on OK and leaves the wrapper
+            // there; the document gets its own back, as the preview handlers do.
+            PrintController controller = this.printDt1.PrintController;
             if (new PrintDialog { Document = this.printDt1 }.ShowDialog() == DialogResult.OK)
             {
                 this.printDt1.Print();
             }
+            this.printDt1.PrintController = controller;
         }
     }
 }

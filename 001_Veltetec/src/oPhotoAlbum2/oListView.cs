@@ -465,7 +465,9 @@ namespace Veltetec.oPhotoAlbum2
             FileSystemWatcher w = new FileSystemWatcher(folder);
             w.Created += delegate (object o, FileSystemEventArgs e) { Post((int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_CREATED, e.FullPath); };
             w.Changed += delegate (object o, FileSystemEventArgs e) { Post((int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_CHANGED, e.FullPath); };
-            w.Deleted += delegate { Post((int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_DELETED); };
+            // A file deleted or moved out of the folder: the list drops its item itself (Post),
+            // as the window only takes note of the message.
+            w.Deleted += delegate (object o, FileSystemEventArgs e) { Post((int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_DELETED, e.FullPath); };
             w.Renamed += delegate (object o, RenamedEventArgs e) { Post((int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_RENAMED, e.OldFullPath, e.FullPath); };
             // Changes were lost (the watcher's buffer overflowed): the window reloads the list.
             w.Error += delegate { Post((int)oAlbum.oAlbum_MSG.WM_ADDITEMS_REFRESH); };
@@ -618,6 +620,7 @@ namespace Veltetec.oPhotoAlbum2
             wnd.BeginInvoke((MethodInvoker)delegate
             {
                 if (load) lock (pending) pending.Remove(w);
+                if (msg == (int)oAlbum.oAlbum_MSG.WM_FILESYSTEM_DELETED) RemoveItem(Key(w));
                 try
                 {
                     wndProc.Invoke(wnd, new object[] { m });
