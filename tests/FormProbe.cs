@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -55,6 +56,21 @@ namespace Tests
             Func<bool> started = () => (ready == null || ready()) && Get<Thread>("oThread")?.IsAlive == false;
             Pump(started);
             Assert.True(started());
+        }
+
+        // Runs a job that opens a message box (MsgBox), answering it with its second button, which
+        // reads 确定 (OK) and gives 2.
+        protected void Answering(Action job)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
+                    Call(open.Controls.OfType<Button>().ElementAt(1), "OnClick", EventArgs.Empty);
+            };
+            timer.Start();
+            try { job(); }
+            finally { timer.Dispose(); }
         }
 
         // Runs a job; its failure as text, or null.

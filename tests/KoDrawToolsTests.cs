@@ -65,6 +65,22 @@ namespace Tests
                     Assert.Equal(Color.Red.ToArgb(), b.GetPixel(50, 50).ToArgb());
             }
 
+            // 保存, 撤销, then another effect: the board is modified again and 保存 writes the new
+            // effect (on the red half, the negative of red).
+            public void EditAfterUndoingPastASave()
+            {
+                string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".png");
+                Get<string[]>("CurFilePath")[Get<Veltetec.KoWindow>("wnds").SelectedWindowIndex] = path;
+                Click("btEfGray_Click");
+                Click("btDocSave_Click");
+                Click("btUndo_Click");
+                Click("btEfNegative_Click");
+                Assert.Equal(1, board.KoCheckModify());
+                Click("btDocSave_Click");
+                using (Bitmap b = new Bitmap(path))
+                    Assert.Equal(Color.Cyan.ToArgb(), b.GetPixel(50, 50).ToArgb());
+            }
+
             // 形状 尺子: the ruler is drawn over the board and follows a drag that starts on it.
             public void Ruler()
             {
@@ -155,6 +171,9 @@ namespace Tests
 
         [Fact]
         public void GrayEffectGraysThePictureAndUndoes() { Run("Gray"); }
+
+        [Fact]
+        public void EditAfterUndoingPastASaveIsModifiedAndSaved() { Run("EditAfterUndoingPastASave"); }
 
         [Fact]
         public void RulerAppearsAndIsDragged() { Run("Ruler"); }

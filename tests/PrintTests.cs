@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -35,8 +36,9 @@ namespace Tests
 
                     string folder = PdfFolder();
                     string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
-                    // The preview is modal: once it shows, its print button is pressed and it is
-                    // closed; any other window (an error box) is closed too.
+                    // The dialogs are modal: the print dialog is answered with its OK; once the
+                    // preview shows, its print button is pressed and it is closed; any other window
+                    // (an error box) is closed too.
                     System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 500 };
                     timer.Tick += (s, e) =>
                     {
@@ -45,32 +47,46 @@ namespace Tests
                             ToolBar bar = open.Controls.OfType<ToolBar>().FirstOrDefault();
                             if (open is PrintPreviewDialog && bar != null)
                                 Call(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0]));
-                            open.Close();
+                            if (open.AcceptButton != null)
+                                open.AcceptButton.PerformClick();
+                            else
+                                open.Close();
                         }
                     };
                     timer.Start();
+                    // 打印 ▸ 打印 first: the document keeps its own controller, so the preview
+                    // only prints from its button.
+                    PrintDocument document = Get<PrintDocument>("printDt1");
+                    PrintController own = document.PrintController;
+                    Handler("Print_Click");
+                    Assert.Same(own, document.PrintController);
                     Handler("btDocPrint_Click");
                     timer.Dispose();
 
-                    // cups-pdf writes the page once the job has passed through cupsd.
-                    string pdf = null;
+                    // cups-pdf writes each page once its job has passed through cupsd: one from
+                    // the print dialog, one from the preview's button.
+                    string[] pdfs;
+                    Func<string, bool> done = f => File.ReadAllText(f, Encoding.ASCII).TrimEnd().EndsWith("%%EOF");
                     DateTime end = DateTime.Now.AddSeconds(30);
                     do
                     {
                         Thread.Sleep(200);
-                        pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).FirstOrDefault() : null;
-                    } while ((pdf == null || !File.ReadAllText(pdf, Encoding.ASCII).TrimEnd().EndsWith("%%EOF")) && DateTime.Now < end);
-                    Assert.NotNull(pdf);
-                    string text = File.ReadAllText(pdf, Encoding.ASCII);
-                    Assert.Single(Regex.Matches(text, @"/Type\s*/Page\b").Cast<Match>());
-                    Assert.Single(Regex.Matches(text, @"/Subtype\s*/Image\b").Cast<Match>());
+                        pdfs = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).ToArray() : new string[0];
+                    } while ((pdfs.Length < 2 || !pdfs.All(done)) && DateTime.Now < end);
+                    Assert.Equal(2, pdfs.Length);
+                    foreach (string pdf in pdfs)
+                    {
+                        string text = File.ReadAllText(pdf, Encoding.ASCII);
+                        Assert.Single(Regex.Matches(text, @"/Type\s*/Page\b").Cast<Match>());
+                        Assert.Single(Regex.Matches(text, @"/Subtype\s*/Image\b").Cast<Match>());
+                    }
                 });
             }
         }
 
-        // btDocPrint with a picture on a board opens the preview; its print button prints the
-        // page to the default printer (cups-pdf, set up by build.sh), which writes a one-page PDF
-        // holding the picture.
+        // 打印 ▸ 打印 and then btDocPrint with a picture on a board: the print dialog's OK prints
+        // the page to the default printer (cups-pdf, set up by build.sh), the preview's print button
+        // prints it once more; cups-pdf writes each as a one-page PDF holding the picture.
         [Fact]
         public void PreviewPrintsTheBoardsPictureToPdf()
         {
