@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -14,6 +15,7 @@ namespace Tests
         {
             ListView lvDoc;
             string picture;
+            List<string> written = new List<string>();
 
             bool Listed(string file, string resolution = null)
             {
@@ -25,26 +27,32 @@ namespace Tests
             string Write()
             {
                 string file = Path.Combine(picture, "watch-" + Guid.NewGuid().ToString("N") + ".png");
+                written.Add(file);
                 using (Bitmap bmp = new Bitmap(40, 30)) bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
                 Pump(() => Listed(file, "40 × 30"), 10);
                 Assert.True(Listed(file, "40 × 30"));
                 return file;
             }
 
+            // Runs the job on the started main window; the pictures it wrote go with it.
             string Listing(Action job)
             {
-                return Run(() =>
+                try
                 {
-                    Show();
-                    lvDoc = Get<ListView>("lvDoc");
-                    picture = ((string[])Get(Get<object>("doc"), "FileDirs"))[0];
-                    job();
-                });
+                    return Run(() =>
+                    {
+                        Show();
+                        lvDoc = Get<ListView>("lvDoc");
+                        picture = ((string[])Get(Get<object>("doc"), "FileDirs"))[0];
+                        job();
+                    });
+                }
+                finally { written.ForEach(File.Delete); }
             }
 
             public string FileWrittenOutsideIsListed()
             {
-                return Listing(() => File.Delete(Write()));
+                return Listing(() => Write());
             }
 
             // One file deleted and another moved to a folder that is not listed (the pictures' parent).
@@ -55,7 +63,7 @@ namespace Tests
                     string deleted = Write(), moved = Write(), to = Path.Combine(Path.GetDirectoryName(picture), Path.GetFileName(moved));
                     File.Delete(deleted);
                     File.Move(moved, to);
-                    File.Delete(to);
+                    written.Add(to);
                     Pump(() => !Listed(deleted) && !Listed(moved), 10);
                     Assert.False(Listed(deleted));
                     Assert.False(Listed(moved));
@@ -75,7 +83,6 @@ namespace Tests
                     Assert.False(File.Exists(first));
                     Assert.False(Listed(first));
                     Assert.Equal(second, cur[Get<KoWindow>("wnds").SelectedWindowIndex]);
-                    File.Delete(second);
                 });
             }
         }

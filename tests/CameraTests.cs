@@ -15,7 +15,7 @@ namespace Tests
         {
             static string Ini(string key)
             {
-                return oLang.oReadStringFromIni("DefaultSetting", key, Path.Combine(Application.StartupPath, "Setting.ini"));
+                return oLang.oReadStringFromIni("DefaultSetting", key, Setting);
             }
 
             // Answers the program's dialogs as a user would, from a timer that runs in their modal
@@ -172,16 +172,14 @@ namespace Tests
         [Fact]
         public void WirelessConnectionAppliesAndStartsTheWirelessCamera()
         {
-            string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Setting.ini");
-            byte[] saved = File.ReadAllBytes(ini);
-            try
+            FormProbe.KeepingSettings(() =>
             {
                 Assert.Null(Domain().ApplyConnection(true));
                 Probe wireless = Domain();
                 Assert.Null(wireless.StartWireless());
                 Assert.Null(wireless.ApplyConnection(false));
-            }
-            finally { File.WriteAllBytes(ini, saved); }
+                return 0;
+            });
         }
     }
 }

@@ -19,6 +19,17 @@ namespace Tests
         protected MainForm form;
         protected AxKoDraw board;
 
+        // The program's settings file, beside the tests as it is beside the exe.
+        public static readonly string Setting = Path.Combine(Application.StartupPath, "Setting.ini");
+
+        // Runs a job that writes the settings file, then puts the file back as it was.
+        public static T KeepingSettings<T>(Func<T> job)
+        {
+            byte[] saved = File.ReadAllBytes(Setting);
+            try { return job(); }
+            finally { File.WriteAllBytes(Setting, saved); }
+        }
+
         // A probe of type T, made in a new application domain.
         public static T Create<T>() where T : FormProbe
         {

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Forms;
 using Veltetec.oComponent2;
 using Xunit;
@@ -11,25 +10,19 @@ namespace Tests
         {
             public string SwitchToGerman()
             {
-                string setting = Path.Combine(Application.StartupPath, "Setting.ini");
-                byte[] saved = File.ReadAllBytes(setting);
-                try
+                return KeepingSettings(() => Run(() =>
                 {
-                    return Run(() =>
-                    {
-                        Show();
-                        Handler("tsmnDeutsch_Click");
-                        Assert.Equal("Scannen", Get<TabPage>("tabpPreview").Text.Trim());
-                        Assert.Equal("Foto aufnehmen", Get<oButton>("btSnap").ToolTipText);
-                        // The measuring tool's name, which the result window reads from the same key.
-                        Assert.Equal("Linie", Get<oCheckButton>("btCalcLine").ToolTipText);
-                        Assert.Equal("Alle Dateien", Get<ComboBox>("cbFileTypeFilter").Items[0]);
-                        Assert.StartsWith("Arial/null/OK/Abbrechen/", oLang.oReadLangFromIni("MessageBox", "24"));
-                        // Kept for the next start.
-                        Assert.Equal("0x0407.ini", oLang.oReadStringFromIni("Micro Cam", "Language", setting));
-                    });
-                }
-                finally { File.WriteAllBytes(setting, saved); }
+                    Show();
+                    Handler("tsmnDeutsch_Click");
+                    Assert.Equal("Scannen", Get<TabPage>("tabpPreview").Text.Trim());
+                    Assert.Equal("Foto aufnehmen", Get<oButton>("btSnap").ToolTipText);
+                    // The measuring tool's name, which the result window reads from the same key.
+                    Assert.Equal("Linie", Get<oCheckButton>("btCalcLine").ToolTipText);
+                    Assert.Equal("Alle Dateien", Get<ComboBox>("cbFileTypeFilter").Items[0]);
+                    Assert.StartsWith("Arial/null/OK/Abbrechen/", oLang.oReadLangFromIni("MessageBox", "24"));
+                    // Kept for the next start.
+                    Assert.Equal("0x0407.ini", oLang.oReadStringFromIni("Micro Cam", "Language", Setting));
+                }));
             }
         }
 

@@ -29,30 +29,24 @@ namespace Tests
 
             public string CloseWhileProcessesComeAndGo()
             {
-                string ini = Path.Combine(Application.StartupPath, "Setting.ini");
-                byte[] saved = File.ReadAllBytes(ini);
-                try
+                return KeepingSettings(() => Run(() =>
                 {
-                    return Run(() =>
+                    Show();
+                    File.SetLastWriteTimeUtc(Setting, DateTime.UtcNow.AddHours(-1));
+                    DateTime before = File.GetLastWriteTimeUtc(Setting);
+                    Process[] churn = Enumerable.Range(0, 8).Select(i => Process.Start(new ProcessStartInfo("sh", "-c \"while :; do /bin/true; done\"") { UseShellExecute = false })).ToArray();
+                    Thread.Sleep(1000);
+                    try
                     {
-                        Show();
-                        File.SetLastWriteTimeUtc(ini, DateTime.UtcNow.AddHours(-1));
-                        DateTime before = File.GetLastWriteTimeUtc(ini);
-                        Process[] churn = Enumerable.Range(0, 8).Select(i => Process.Start(new ProcessStartInfo("sh", "-c \"while :; do /bin/true; done\"") { UseShellExecute = false })).ToArray();
-                        Thread.Sleep(1000);
-                        try
-                        {
-                            Answering(() => form.Close());
-                        }
-                        finally
-                        {
-                            foreach (Process p in churn) p.Kill();
-                        }
-                        Assert.True(form.IsDisposed);
-                        Assert.True(File.GetLastWriteTimeUtc(ini) > before);
-                    });
-                }
-                finally { File.WriteAllBytes(ini, saved); }
+                        Answering(() => form.Close());
+                    }
+                    finally
+                    {
+                        foreach (Process p in churn) p.Kill();
+                    }
+                    Assert.True(form.IsDisposed);
+                    Assert.True(File.GetLastWriteTimeUtc(Setting) > before);
+                }));
             }
 
             public string ToolTipPopsUp()

@@ -414,8 +414,7 @@ namespace KoDraw
         /// <summary>Flattens the entities into the picture, before it is flipped, cropped or rotated.</summary>
         void Bake()
         {
-            Bitmap c = Compose();
-            back = c;
+            back = Compose();
             entities.Clear();
             selected = null;
             Render();
@@ -592,7 +591,7 @@ namespace KoDraw
                 else if (drag != null && mode == 5 && eraseType == 2)
                     e.Graphics.DrawRectangle(pen, Rectangle.Round(Box(new Entity { pts = new List<PointF> { drag[0], drag[drag.Count - 1] } })));
             if (drag != null && mode == 0)
-                Draw(e.Graphics, drag, null);
+                Draw(e.Graphics, New(drag));   // the entity being dragged, with the current settings
             PaintTools(e.Graphics);
         }
 
@@ -901,9 +900,6 @@ namespace KoDraw
             }
         }
 
-        /// <summary>The entity being dragged, drawn with the current settings.</summary>
-        void Draw(Graphics g, List<PointF> pts, string label) { Draw(g, New(pts)); }
-
         void Draw(Graphics g, Entity e)
         {
             int t = e.type;
@@ -942,8 +938,11 @@ namespace KoDraw
                     PointF[] line = Line(e);
                     g.DrawLines(pen, line);
                     if (e.arrow > 0) Head(g, brush, line, e.width * 3 + 6);
-                    if (e.arrow == 2) Array.Reverse(line);
-                    if (e.arrow == 2) Head(g, brush, line, e.width * 3 + 6);
+                    if (e.arrow == 2)
+                    {
+                        Array.Reverse(line);
+                        Head(g, brush, line, e.width * 3 + 6);
+                    }
                 }
                 else if (pts.Count > 1 && freehand.Contains(t))
                     g.DrawLines(pen, pts.ToArray());
