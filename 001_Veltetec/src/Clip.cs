@@ -98,6 +98,7 @@ namespace Veltetec
         /// <param name="ImageRgn">固定截屏的区域</param>
         public Clip(string filePath, Rectangle ImageRgn)
         {
+            this.InitializeComponent();
             if (Path.GetExtension(filePath).ToLower() == ".pdf")
             {
                 MessageBox.Show("Pdf file is not supported for fixed ratio crop");
@@ -109,7 +110,6 @@ namespace Veltetec
                 return;
             }
             this.filePathCrop = filePath;
-            this.InitializeComponent();
             this.Size = new Size(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
             // ImageRgn is where the photo appears on screen. GetResultBmp maps selections in it
             // back to pixels of the file.
@@ -379,6 +379,7 @@ namespace Veltetec
                 this.SetToolBarLocation(false);
                 // The new selection is anchored at the press point; OnMouseMove sets its size.
                 this.rcSelect.Location = e.Location;
+                this.rcSelect.Size = Size.Empty;
 
             }
 
