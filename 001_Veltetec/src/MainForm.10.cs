@@ -828,6 +828,10 @@ namespace Veltetec
                                     CurFilePath[wnds.SelectedWindowIndex] = sdg00.FileName;
                                 }
                             }
+                            else
+                            {
+                                return;
+                            }
                         }
                         else
                         {
@@ -882,10 +886,16 @@ namespace Veltetec
 
                     // Only the file name from the dialog is kept. It is re-rooted into the managed
                     // folder, so the folder the user browsed to is ignored.
+                    string chosenName = sdg00.FileName;
                     sdg00.FileName = System.IO.Path.Combine(FilePath, System.IO.Path.GetFileName(sdg00.FileName));
                     
                     if (File.Exists(sdg00.FileName))
                     {
+                        // The dialog only confirmed overwriting in the folder the user browsed to,
+                        // so a different target in the managed folder is confirmed here.
+                        if (!string.Equals(chosenName, sdg00.FileName, StringComparison.OrdinalIgnoreCase) &&
+                            MsgFromIni2(39) != (int)MessageBoxButtons.AbortRetryIgnore)
+                            return;
                         string FilePath00 = sdg00.FileName;
                         olv.DelteFilesFromFilePath(FilePath00);
                     }
