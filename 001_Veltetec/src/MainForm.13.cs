@@ -53,9 +53,14 @@ namespace Veltetec
             {
                 bRecordAudio = fmCamAdSet.ckAdIsRecordAudio.Checked;
             }
-            // The reload thread starts before the new paths are copied into doc.FileDirs, so it
-            // may read either the old or the new folders.
-            if ((doc.FileDirs[0] != fmCamAdSet.txtAdSnapPicDir.Text) || (doc.FileDirs[1] != fmCamAdSet.txtAdSnapPdfDir.Text) || (doc.FileDirs[2] != fmCamAdSet.txtAdRecordFileDir.Text) || (doc.FileDirs[3] != fmCamAdSet.txtAdSnapOcrDir.Text))
+            // The reload thread starts after the new paths are copied into doc.FileDirs, so it
+            // reads the new folders.
+            bool bDirsChanged = (doc.FileDirs[0] != fmCamAdSet.txtAdSnapPicDir.Text) || (doc.FileDirs[1] != fmCamAdSet.txtAdSnapPdfDir.Text) || (doc.FileDirs[2] != fmCamAdSet.txtAdRecordFileDir.Text) || (doc.FileDirs[3] != fmCamAdSet.txtAdSnapOcrDir.Text);
+            doc.FileDirs[0] = fmCamAdSet.txtAdSnapPicDir.Text;
+            doc.FileDirs[1] = fmCamAdSet.txtAdSnapPdfDir.Text;
+            doc.FileDirs[2] = fmCamAdSet.txtAdRecordFileDir.Text;
+            doc.FileDirs[3] = fmCamAdSet.txtAdSnapOcrDir.Text;
+            if (bDirsChanged)
             {
                 // Turning off cross-thread checks lets Tread_LoadDoc touch form controls from this
                 // worker thread without an InvalidOperationException.
@@ -63,10 +68,6 @@ namespace Veltetec
                 System.Threading.Thread trdRunCD = new System.Threading.Thread(Tread_LoadDoc);
                 trdRunCD.Start();
             }
-            doc.FileDirs[0] = fmCamAdSet.txtAdSnapPicDir.Text;
-            doc.FileDirs[1] = fmCamAdSet.txtAdSnapPdfDir.Text;
-            doc.FileDirs[2] = fmCamAdSet.txtAdRecordFileDir.Text;
-            doc.FileDirs[3] = fmCamAdSet.txtAdSnapOcrDir.Text;
 
             WriteSaveFilePath2Ini();
             // This re-runs the file-type handler so that snapshot settings pick up the folder just
@@ -239,12 +240,11 @@ namespace Veltetec
                             RegistryKey CLSIDpath;
                             do
                             {
-                                // The key is read before regsvr32 runs, so at least one
-                                // registration is always launched. Because Process.Start does not
-                                // wait, the loop can start regsvr32 many times until the CLSID
-                                // appears.
+                                // regsvr32 runs before the key is read, so at least one
+                                // registration is always launched. Each run is awaited before
+                                // the CLSID is checked again.
+                                System.Diagnostics.Process.Start("regsvr32.exe", "/s \""+Application.StartupPath+"\\WirelessCam.dll\"").WaitForExit();
                                 CLSIDpath = Registry.ClassesRoot.OpenSubKey(@"CLSID\{C88BC18a-0C98-469A-ABC7-E0A8D2B5C308}\");
-                                System.Diagnostics.Process.Start("regsvr32.exe", "/s \""+Application.StartupPath+"\\WirelessCam.dll\"");
                             } while (CLSIDpath == null);
 
                             int video = oDshow.oDshow_CheckDevice(dev.dwVPidVid, false, null, null, null);
@@ -322,10 +322,14 @@ namespace Veltetec
                         dev.Max16_9SnapHeight = 720;
                     }
                     
-                    // These two candidates keep whatever 16:9 limit the earlier blocks last set.
+                    // These two candidates restore the settings the previous model changed.
                     if (oDshow.oDshow_CheckDevice(dev.dwVPidVid, false, dev.szAudioMainKey, dev.szAudioSubKey1, dev.szAudioSubKey2) == 0)
                     {
                         dev.dwVPidVid = 0xC83460;//Micro Camera2.0 0x00C83460
+                        KoPaEyesee = false;
+                        dev.bExExpSupported = true;
+                        dev.Max16_9SnapWidth = 1920;
+                        dev.Max16_9SnapHeight = 1080;
 
                     }
                     if (oDshow.oDshow_CheckDevice(dev.dwVPidVid, false, dev.szAudioMainKey, dev.szAudioSubKey1, dev.szAudioSubKey2) == 0)
@@ -418,9 +422,9 @@ namespace Veltetec
                 // exits with code 0 so the next start does not find a stale wireless registration.
                 do
                 {
-                    CLSIDpath = Registry.ClassesRoot.OpenSubKey(@"CLSID\{C88BC18a-0C98-469A-ABC7-E0A8D2B5C308}\");
+                    System.Diagnostics.Process.Start("regsvr32.exe", "/u /s \"" + Application.StartupPath + "\\WirelessCam.dll\"").WaitForExit();
 
-                    System.Diagnostics.Process.Start("regsvr32.exe", "/u /s \"" + Application.StartupPath + "\\WirelessCam.dll\"");
+                    CLSIDpath = Registry.ClassesRoot.OpenSubKey(@"CLSID\{C88BC18a-0C98-469A-ABC7-E0A8D2B5C308}\");
                 } while (CLSIDpath != null);
                 System.Environment.Exit(0);
 
