@@ -92,8 +92,8 @@ namespace Veltetec
 
         private void MainForm_Load(object sender, EventArgs e)
         {
-            // With no device found there is no preview, and the file list loads on a background
-            // thread instead.
+            // With no device found there is no preview, and the file list load is queued from a
+            // background thread instead.
             if (dev.iFoundDevice == 0)
             {
                 Control.CheckForIllegalCrossThreadCalls = false;
@@ -122,6 +122,11 @@ namespace Veltetec
 
         public void Tread_LoadDoc()
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(this.Tread_LoadDoc));
+                return;
+            }
             // The handler is called directly because assigning SelectedIndex raises no event when
             // the index is already 0.
             this.cbFileTypeFilter_SelectedIndexChanged(this.cbFileTypeFilter, null);
