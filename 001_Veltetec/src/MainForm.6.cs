@@ -746,7 +746,7 @@ namespace Veltetec{
                 lbRecordTime.Font = new System.Drawing.Font(lbRecordTime.Font.Name, 20);
 
                 // The timer is local and is never stopped in this file; Elapsed runs on a
-                // thread-pool thread and writes the label from there.
+                // thread-pool thread and hands the label update to the UI thread.
                 System.Timers.Timer timer = new System.Timers.Timer();
                 timer.Interval = 1000;
                 timer.Elapsed += new System.Timers.ElapsedEventHandler(showTime_Elapsed);
@@ -807,7 +807,10 @@ namespace Veltetec{
             TimeSpan ts = runTime.Elapsed;
 
             // Hours are shown without days, so a run over 24 hours wraps back to 00.
-            lbRecordTime.Text = string.Format("{0:D2}:{1:D2}:{2:D2}", ts.Hours, ts.Minutes, ts.Seconds);
+            lbRecordTime.BeginInvoke((MethodInvoker)delegate
+            {
+                lbRecordTime.Text = string.Format("{0:D2}:{1:D2}:{2:D2}", ts.Hours, ts.Minutes, ts.Seconds);
+            });
         }
 
         #endregion
