@@ -152,7 +152,7 @@ namespace Veltetec
             string str3 = Path.Combine(this.dev.szSnapFileDir, szFileToSave);
             // Width and height go through Math.Abs because the selection can be dragged in any
             // direction, which gives negative sizes.
-            this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoCrop(this.capForm.RectSelected.X, this.capForm.RectSelected.Y, Math.Abs(this.capForm.RectSelected.Width), Math.Abs(this.capForm.RectSelected.Height));
+            this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoCrop(Math.Min(this.capForm.RectSelected.Left, this.capForm.RectSelected.Right), Math.Min(this.capForm.RectSelected.Top, this.capForm.RectSelected.Bottom), Math.Abs(this.capForm.RectSelected.Width), Math.Abs(this.capForm.RectSelected.Height));
             this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoSaveFile(str3, 0);
             this.olv.LoadDoc2ListView(str3, IntPtr.Zero);
             // The window now tracks the newly saved crop, so later save, copy and email actions
@@ -196,7 +196,7 @@ namespace Veltetec
                 }
                 // KoCrop2 writes the cut region straight to filePath. The canvas is left
                 // uncropped, unlike the OK path, which crops the canvas itself.
-                this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoCrop2(this.capForm.RectSelected.X, this.capForm.RectSelected.Y, Math.Abs(this.capForm.RectSelected.Width), Math.Abs(this.capForm.RectSelected.Height), filePath);
+                this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoCrop2(Math.Min(this.capForm.RectSelected.Left, this.capForm.RectSelected.Right), Math.Min(this.capForm.RectSelected.Top, this.capForm.RectSelected.Bottom), Math.Abs(this.capForm.RectSelected.Width), Math.Abs(this.capForm.RectSelected.Height), filePath);
             }
             dialog.Dispose();
             this.capForm.Close();
@@ -803,8 +803,11 @@ namespace Veltetec
                 {
                 }
             }
-            this.pbOCRwait.Visible = false;
-            this.btFOcr.Visible = true;
+            this.BeginInvoke((MethodInvoker) delegate
+            {
+                this.pbOCRwait.Visible = false;
+                this.btFOcr.Visible = true;
+            });
         }
 
         private void mnDocDelete_Click(object sender, EventArgs e)
@@ -856,6 +859,7 @@ namespace Veltetec
 
                         case ".pdf":
                         {
+                            image.Dispose();
                             int num = 0;
                             // PDF export sends a source type code: 2 for a jpg and 3 for a png.
                             // BMP, PDF and video sources are refused with a message. Any other
@@ -891,6 +895,7 @@ namespace Veltetec
                             break;
                         }
                     }
+                    image.Dispose();
                 }
                 dialog.Dispose();
             }
@@ -904,9 +909,9 @@ namespace Veltetec
                 draw.KoSetFunctionMode(6);
             }
             this.HiddenOCR = false;
-            // Window 0 is saved to the selected window's path before that path is read as the OCR
+            // The selected window is saved to its own path before that path is read as the OCR
             // input.
-            this.wnds.KoWindows[0].KoSaveFile(this.CurFilePath[this.wnds.SelectedWindowIndex], 0);
+            this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoSaveFile(this.CurFilePath[this.wnds.SelectedWindowIndex], 0);
             string szLoadFile = this.CurFilePath[this.wnds.SelectedWindowIndex];
             if (!string.IsNullOrEmpty(szLoadFile))
             {
