@@ -205,6 +205,7 @@ namespace Veltetec
             System.Drawing.Image image = System.Drawing.Image.FromFile(curFilePath);
             int imgWidth = image.Width;
             int imgHeight = image.Height;
+            image.Dispose();
 
             string pdfFileName = null;
 
@@ -275,7 +276,7 @@ namespace Veltetec
         {
             Process pr = new Process();
             pr.StartInfo.FileName = "Regsvr32.exe";
-            string strArguments = "/s \"" + Application.StartupPath + "\\OCR\\VisualComponentsX.dll\"";
+            string strArguments = "/u /s \"" + Application.StartupPath + "\\OCR\\VisualComponentsX.dll\"";
             pr.StartInfo.Arguments = strArguments;
             pr.Start();
         }
