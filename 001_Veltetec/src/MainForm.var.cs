@@ -347,9 +347,10 @@ namespace Veltetec {
             {
                 if (bChecked) {
                     int _nValue = tbLED.Value;
-                    // On 0x04F23008 checking always bumps the slider by one, so a slider at 0
-                    // turns on at level 1, which is device value 0.
-                    _nValue++;
+                    // On 0x04F23008 checking raises a slider at 0 to level 1, which is device
+                    // value 0, and a nonzero level is kept as it is.
+                    if (_nValue == 0)
+                        _nValue++;
                     tbLED.Value = _nValue;
                     UvcEx29.Ex29_SetLEDValue(_nValue - 1);
                 } else {
