@@ -58,9 +58,17 @@ namespace Veltetec
             {
                 if (process.Id != current.Id)
                 {
-                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "//") == current.MainModule.FileName)
+                    // Another user's or an elevated process does not open its modules to this one; it
+                    // is not this program's copy.
+                    try
                     {
-                        return process;
+                        if (Assembly.GetExecutingAssembly().Location.Replace("/", "//") == process.MainModule.FileName)
+                        {
+                            return process;
+                        }
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
                     }
                 }
             }
