@@ -112,7 +112,10 @@ namespace Veltetec
         private void TabButton_MouseEnter(object sender,EventArgs e)
         {
             //显示为TAB按钮默认图
-            this.BackgroundImage = Veltetec.Properties.Resources.userform_tabdefault;
+            if (this.selected == false)
+            {
+                this.BackgroundImage = Veltetec.Properties.Resources.userform_tabdefault;
+            }
         }
 
         /// <summary>
@@ -204,12 +207,21 @@ namespace Veltetec
             {
                 return this.selected;
             }
-            // Any assignment runs the left-click path, so the tab becomes selected and its
+            // Assigning true runs the left-click path, so the tab becomes selected and its
             // siblings deselected.
             set
             {
-                //模拟该按钮的鼠标按下事件
-                TabButton_MouseUp(this,new MouseEventArgs(MouseButtons.Left,0,0,0,0));
+                if (value)
+                {
+                    //模拟该按钮的鼠标按下事件
+                    TabButton_MouseUp(this,new MouseEventArgs(MouseButtons.Left,0,0,0,0));
+                }
+                else if (this.selected)
+                {
+                    this.selected = false;
+                    this.BackgroundImage = Veltetec.Properties.Resources.userform_tabdefault;
+                    this.Location = new Point(this.Location.X, this.Location.Y - 2);
+                }
             }
         }
 
