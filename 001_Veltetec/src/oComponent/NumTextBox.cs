@@ -143,7 +143,11 @@ namespace Veltetec.oComponent
                 }
                 
             }
-            catch(Exception ) { }
+            catch(Exception )
+            {
+                Text = min.ToString();
+                SelectAll();
+            }
         }
         #region 속성 Handling
         /// <summary>
