@@ -138,6 +138,9 @@ namespace Veltetec
             // The form is hidden first so it vanishes at once, before the close processing runs.
             this.Visible = false;
             this.Close();
+            // Shown again when a closing handler kept the form open.
+            if (this.Modal ? this.DialogResult == DialogResult.None : !this.IsDisposed)
+                this.Visible = true;
         }
         private void pBoxMin_MouseClick(object sender, MouseEventArgs e)
         {
@@ -258,10 +261,10 @@ namespace Veltetec
                         if (this.WindowState == FormWindowState.Maximized)
                             return;
                         // The screen x is in the low word and y in the high word of LParam. The
-                        // values are read as unsigned, so coordinates on monitors to the left of
-                        // or above the primary screen come out wrong.
-                        Point vPoint = new Point((int)m.LParam & 0xFFFF,
-                            (int)(m.LParam) >> 16 & 0xFFFF);
+                        // values are read as signed, so coordinates on monitors to the left of
+                        // or above the primary screen stay correct.
+                        Point vPoint = new Point(unchecked((short)(long)m.LParam),
+                            unchecked((short)((long)m.LParam >> 16)));
                         vPoint = PointToClient(vPoint);
                         if (vPoint.X <= 5)
                             if (vPoint.Y <= 5)
