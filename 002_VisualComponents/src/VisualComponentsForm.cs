@@ -27,17 +27,17 @@ namespace VisualComponents
             // Marks a start with arguments. openButton_Click checks this flag and exits when it is
             // false.
             Externstart = true;
-            // args must hold at least five entries, or the indexing below throws before the form
-            // is built. After the message box, construction continues.
+            // Entries missing from args leave the matching parameter null. After the message box,
+            // construction continues.
             if (args[0] != "bjdcbxl33-#3")
             {
                 MessageBox.Show("This OCR application has been bounded by veltetec hardware,you must use veltetec to run it.Application will be exit!");
             }
-            Param1 = args[1];
-            Param2 = args[2];
-            Param3 = args[3];
+            Param1 = args.Length > 1 ? args[1] : null;
+            Param2 = args.Length > 2 ? args[2] : null;
+            Param3 = args.Length > 3 ? args[3] : null;
             // Param4 is an ini file name. LangReadFormIni compares it against four fixed names.
-            Param4 = args[4];//lang
+            Param4 = args.Length > 4 ? args[4] : null;//lang
             InitializeComponent();
             // This runs after InitializeComponent because it relabels controls that must already
             // exist.
@@ -345,8 +345,14 @@ namespace VisualComponents
 					this.doCancel = false;			
 					this.enableCommandsAndBasicButtons(false);
 					// Open the image
-					openImage(openFileDialog.FileNames);
-					this.enableCommandsAndBasicButtons(true);
+					try
+					{
+						openImage(openFileDialog.FileNames);
+					}
+					finally
+					{
+						this.enableCommandsAndBasicButtons(true);
+					}
 
 					// Selects the first page so the viewers show something. This is skipped when
 					// opening produced no pages.
@@ -730,11 +736,13 @@ namespace VisualComponents
             {
                 components.Dispose();
             }
-            // Every process named "OCR" is asked to close its main window. Any process for which
-            // CloseMainWindow returns false is killed, for example one with no main window.
+            // This process, when named "OCR", is asked to close its main window. It is killed when
+            // CloseMainWindow returns false, for example when it has no main window.
             Process[] processesByName = Process.GetProcessesByName("OCR");
             foreach (Process process in processesByName)
             {
+                if (process.Id != Process.GetCurrentProcess().Id)
+                    continue;
                 if (!process.CloseMainWindow())
                 {
                     process.Kill();

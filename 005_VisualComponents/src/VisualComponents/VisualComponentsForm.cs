@@ -76,8 +76,8 @@ namespace VisualComponents
 		private System.ComponentModel.Container components = null;
 
 		/// <summary>
-		/// Constructor for launch by a host program. args must hold at least five entries,
-		/// otherwise args[4] throws IndexOutOfRangeException before the form is built.
+		/// Constructor for launch by a host program. Entries missing from args leave the matching
+		/// parameter null.
 		/// </summary>
 		public VisualComponentsForm(string[] args)
 		{
@@ -88,11 +88,11 @@ namespace VisualComponents
 			{
 				MessageBox.Show("This OCR application has been bounded by veltetec hardware,you must use veltetec to run it.Application will be exit!");
 			}
-			Param1 = args[1]; //开始页
-			Param2 = args[2]; //结束页
-			Param3 = args[3]; //输出目录
+			Param1 = args.Length > 1 ? args[1] : null; //开始页
+			Param2 = args.Length > 2 ? args[2] : null; //结束页
+			Param3 = args.Length > 3 ? args[3] : null; //输出目录
 
-            Param4 = args[4]; //语言ini文件名
+            Param4 = args.Length > 4 ? args[4] : null; //语言ini文件名
 
 			InitializeComponent();
 
@@ -379,7 +379,7 @@ namespace VisualComponents
 		static void Main(string[] args)
 		{
 			// Any argument at all selects the host-launch constructor, which reads args[0] through
-			// args[4].
+			// args[4] where given.
 			if(args.Length == 0)
 			{
 				Application.Run(new VisualComponentsForm());
