@@ -212,6 +212,8 @@ namespace Veltetec.oComponent2
 
             this.BackgroundImage = imageDefalut;
             tp.Active = false;
+
+            base.OnMouseLeave(e);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
