@@ -1,5 +1,5 @@
 /* Stand-in for the Windows kernel32.dll, which does not exist under Mono on Linux.
- * Only what the programs call: GetPrivateProfileStringW / WritePrivateProfileString on real
+ * Only what the programs call: GetPrivateProfileStringW / WritePrivateProfileStringW on real
  * INI files (oLang), and LoadLibrary / GetProcAddress / FreeLibrary over dlopen (the OCR
  * program's EngineLoader). Paths may use backslashes; they are folder separators here.
  * A file starting with a UTF-16LE BOM is read and written as UTF-16, any other as UTF-8 (the
@@ -195,17 +195,19 @@ int GetPrivateProfileStringW(const wchar16 *wsec, const wchar16 *wkey, const wch
     return n;
 }
 
-/* ANSI (UTF-8 here) entry, declared by oLang without CharSet. Returns BOOL widened to the
- * 64-bit long the caller declares. */
-int64_t WritePrivateProfileString(const char *sec, const char *key, const char *val, const char *f)
+/* Wide entry, declared by oLang with CharSet.Unicode. Returns BOOL widened to the 64-bit long
+ * the caller declares. */
+int64_t WritePrivateProfileStringW(const wchar16 *wsec, const wchar16 *wkey, const wchar16 *wval,
+                                   const wchar16 *wf)
 {
+    char *sec = to8(wsec), *key = to8(wkey), *val = to8(wval), *f = to8(wf);
     char *file, *text, *out;
     const char *p;
     line l;
     int utf16, in = 0, found_sec = 0, done = 0, ok;
     size_t o = 0, cap;
     const char *nl;
-    if (!sec || !f) return 0;
+    if (!sec || !f) { free(sec); free(key); free(val); free(f); return 0; }
     file = path_of(f);
     text = load(file, &utf16);
     if (!text) text = strdup("");
@@ -242,7 +244,7 @@ int64_t WritePrivateProfileString(const char *sec, const char *key, const char *
     }
     out[o] = 0;
     ok = save(file, out, utf16);
-    free(file); free(text); free(out);
+    free(file); free(text); free(out); free(sec); free(key); free(val); free(f);
     return ok;
 }
 

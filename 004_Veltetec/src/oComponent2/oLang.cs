@@ -23,10 +23,10 @@ namespace Veltetec.oComponent2
         static string LangFilePath;
 
         /// <summary>
-        /// Declared without CharSet, so the strings are marshalled as ANSI, while reading uses the
-        /// wide API.
+        /// Declared with CharSet.Unicode, so the strings are marshalled as UTF-16, matching the
+        /// wide API used for reading.
         /// </summary>
-        [DllImport("kernel32")]
+        [DllImport("kernel32", CharSet = CharSet.Unicode)]
         public static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
 
         [DllImport("kernel32", CharSet = CharSet.Unicode)]
