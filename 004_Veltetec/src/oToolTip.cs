@@ -8,7 +8,7 @@ using System.ComponentModel;
 namespace Veltetec
 {
     /// <summary>
-    /// Owner-drawn tooltip. Popup sizes the window from Text and FontText, and Draw paints
+    /// Owner-drawn tooltip. Popup sizes the window from the control's tooltip text and FontText, and Draw paints
     /// e.ToolTipText centred in that family at 9 points.
     /// </summary>
     class oToolTip : ToolTip
@@ -52,7 +52,7 @@ namespace Veltetec
             using (Font measureFont = new Font(fontText, 9))
             {
                 Size stringSize =
-                    g.MeasureString(txt, measureFont).ToSize();
+                    g.MeasureString(GetToolTip(e.AssociatedControl), measureFont).ToSize();
                 // Adds 6 pixels, 3 per side, for the border. For example, text measured at 80x15
                 // gives an 86x21 tip.
                 stringSize += new Size(6, 6);

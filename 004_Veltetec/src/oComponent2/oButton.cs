@@ -152,8 +152,7 @@ namespace Veltetec.oComponent2
             }
             set
             {
-                // Popup sizes the tip from tp.Text while Draw paints the text given to SetToolTip,
-                // so both get the same value or the box is sized for a different string.
+                // Popup measures and Draw paints the text given to SetToolTip.
                 tp.Text = value;
                 tp.SetToolTip(this, value);
                 toolTipText = tp.GetToolTip(this);
