@@ -440,10 +440,15 @@ namespace VisualComponents
 					// DoEvents and could otherwise re-enter these handlers.
 					enableCommandsAndBasicButtons(false);
 
-					// Attach to display ocx
-					openImage(openFileDialog.FileNames);
-
-					enableCommandsAndBasicButtons(true);
+					try
+					{
+						// Attach to display ocx
+						openImage(openFileDialog.FileNames);
+					}
+					finally
+					{
+						enableCommandsAndBasicButtons(true);
+					}
 
 					// Shows the first page only when loading produced at least one page.
 					if (Synchronizer.Document != null)
@@ -805,10 +810,12 @@ namespace VisualComponents
 			if (components != null) 
 				components.Dispose();
 
-			// Ends every process named "OCR", which can include this one. Each is first asked to
-			// close its main window and is killed if that returns false.
+			// Ends this process when it is named "OCR". It is first asked to close its main
+			// window and is killed if that returns false.
 			foreach (Process process in Process.GetProcessesByName("OCR"))
 			{
+				if (process.Id != Process.GetCurrentProcess().Id)
+					continue;
 				if (!process.CloseMainWindow())
 					process.Kill();
 			}
@@ -845,6 +852,7 @@ namespace VisualComponents
 
         private void recognizeButton_Click(object sender, EventArgs e)
         {
+			bool recognized = false;
 			try
 			{
 				//disable export button, validate button, zoom ocx
@@ -862,6 +870,7 @@ namespace VisualComponents
 				else
 				{
 					Document.Recognize(null);
+					recognized = true;
 				}
 			}
 			catch (Exception ex)
@@ -878,7 +887,7 @@ namespace VisualComponents
 
 			// In host-launch mode the automatic export runs after recognition, and that export
 			// ends the application.
-			if (Externstart)
+			if (Externstart && recognized && !doCancel)
 			{
 				this.exportButton2(Param3);
 			}
