@@ -81,6 +81,49 @@ namespace Tests
                     Assert.Equal(Color.Cyan.ToArgb(), b.GetPixel(50, 50).ToArgb());
             }
 
+            // Runs a job whose dialogs are answered as a user would: the program's message box by its
+            // second button (保存, 确定), a file dialog by Cancel, any other box closed.
+            void Answered(Action job)
+            {
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
+                    {
+                        Button cancel = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Cancel");
+                        if (f.GetType() == typeof(Form)) Call(f.Controls.OfType<Button>().ElementAt(1), "OnClick", EventArgs.Empty);
+                        else if (cancel != null) Call(cancel, "OnClick", EventArgs.Empty);
+                        else f.Close();
+                    }
+                };
+                timer.Start();
+                try { job(); }
+                finally { timer.Dispose(); }
+            }
+
+            // 新建 on an edited board, answered 保存, then the save dialog cancelled: the edit stays.
+            public void NewKeepsTheEditWhenItsSaveIsCancelled()
+            {
+                Click("btEfGray_Click");
+                Answered(() => Click("btDocNew_Click"));
+                Assert.Equal(1, board.KoCheckModify());
+            }
+
+            // 文档 ▸ OCR on the second of four boards: that board's picture is saved to its own file,
+            // the one the OCR program is given.
+            public void OcrSavesTheSelectedBoardToItsFile()
+            {
+                Veltetec.KoWindow wnds = Get<Veltetec.KoWindow>("wnds");
+                wnds.ScreenNumber = 4;
+                Mouse(wnds.KoWindows[1], "OnMouseDown", 10, 10);
+                string path = Picture(200, 100, g => g.Clear(Color.Lime));
+                Open(path);
+                Get<string[]>("CurFilePath")[1] = path;
+                Answered(() => Click("mnDocOcr_Click"));
+                using (Bitmap b = new Bitmap(path))
+                    Assert.Equal(Color.Lime.ToArgb(), b.GetPixel(50, 50).ToArgb());
+            }
+
             // 形状 尺子: the ruler is drawn over the board and follows a drag that starts on it.
             public void Ruler()
             {
@@ -174,6 +217,12 @@ namespace Tests
 
         [Fact]
         public void EditAfterUndoingPastASaveIsModifiedAndSaved() { Run("EditAfterUndoingPastASave"); }
+
+        [Fact]
+        public void NewKeepsTheEditWhenItsSaveIsCancelled() { Run("NewKeepsTheEditWhenItsSaveIsCancelled"); }
+
+        [Fact]
+        public void OcrSavesTheSelectedBoardToItsFile() { Run("OcrSavesTheSelectedBoardToItsFile"); }
 
         [Fact]
         public void RulerAppearsAndIsDragged() { Run("Ruler"); }
