@@ -43,7 +43,7 @@ namespace KoDrawLib
 
     /// <summary>
     /// Values follow the program's own numbering of the control in 001_Veltetec/src/oDraw.cs:
-    /// EFunctionMode (efDraw 0, efModifyReSize 1, efMoveScreen 6) and the raw 0/6 of MainForm.8.cs.
+    /// EFunctionMode (efDraw 0, efModifyReSize 1, efMoveScreen 6) and the raw 0/6 MainForm passes.
     /// </summary>
     public enum KoFunctionMode
     {
@@ -55,7 +55,7 @@ namespace KoDrawLib
 
     /// <summary>
     /// Values are the EEntityType positions of oDraw.cs; the measuring ones (48-59) are the
-    /// "type=NN" codes that MainForm.12.cs CutStr reads.
+    /// "type=NN" codes that MainForm.CutStr reads.
     /// </summary>
     public enum KoEntityType
     {

@@ -859,7 +859,7 @@ namespace KoDraw
             return v;
         }
 
-        /// <summary>Results as "key=value unit", keys as MainForm.12.cs CutStr reads them; lengths in the active calibration's unit, or pixels.</summary>
+        /// <summary>Results as "key=value unit", keys as MainForm.CutStr reads them; lengths in the active calibration's unit, or pixels.</summary>
         string[] Measure(List<PointF> pts)
         {
             Demarcate d = demarcates.Find(x => x.id == activeDemarcate && x.size > 0 && x.length > 0);
