@@ -200,32 +200,32 @@ namespace Tests
 
         static Probe Start() { return FormProbe.Create<Probe>(); }
 
-        // J37: two strokes; one is selected (OnSelectObject) and dragged, copied and pasted (three
+        // Two strokes; one is selected (OnSelectObject) and dragged, copied and pasted (three
         // strokes); two undos leave the first two where they were drawn.
         [Fact]
         public void SelectMoveCopyPasteUndo() { Assert.Null(Start().SelectMoveCopyPasteUndo()); }
 
-        // J34: object erase removes the clicked stroke whole; area erase clears only the dragged box.
+        // Object erase removes the clicked stroke whole; area erase clears only the dragged box.
         [Fact]
         public void ObjectAndAreaErase() { Assert.Null(Start().ObjectAndAreaErase()); }
 
-        // J35: width 8 and transparency 128 give a wide translucent stroke; the dashed style leaves gaps.
+        // Width 8 and transparency 128 give a wide translucent stroke; the dashed style leaves gaps.
         [Fact]
         public void WidthTransparencyAndStyle() { Assert.Null(Start().WidthTransparencyAndStyle()); }
 
-        // J31: a click with the fill tool floods the region around it, up to the black square.
+        // A click with the fill tool floods the region around it, up to the black square.
         [Fact]
         public void FillTheClickedRegion() { Assert.Null(Start().FillTheClickedRegion()); }
 
-        // J32: the heart is its outline, not its box; the arrowed line ends in a head.
+        // The heart is its outline, not its box; the arrowed line ends in a head.
         [Fact]
         public void HeartAndArrowedLine() { Assert.Null(Start().HeartAndArrowedLine()); }
 
-        // J36: the text typed in the edit box is drawn into the board when editing ends.
+        // The text typed in the edit box is drawn into the board when editing ends.
         [Fact]
         public void TypedTextIsKept() { Assert.Null(Start().TypedTextIsKept()); }
 
-        // J44: full screen moves the board onto a screen-sized window; Esc puts it back.
+        // Full screen moves the board onto a screen-sized window; Esc puts it back.
         [Fact]
         public void FullScreenAndEscape() { Assert.Null(Start().FullScreenAndEscape()); }
     }
