@@ -715,11 +715,11 @@ namespace VisualComponents
         protected override void DefWndProc(ref Message m)
         {
             int msg = m.Msg;
-            // Message 1025 is MSG.FINISHEXPOTR (USER 1024 + 1), which exportButton2 sends to this
+            // MSG.FINISHEXPOTR (USER 1024 + 1) is the message exportButton2 sends to this
             // window after an export. It opens the exported file with its associated program and
             // then exits. DocumentPath must already be set by then, because it is assigned before
             // the export runs.
-            if (msg == 1025)
+            if (msg == (int)MSG.FINISHEXPOTR)
             {
                 System.Diagnostics.Process.Start(DocumentPath);
                 Application.Exit();

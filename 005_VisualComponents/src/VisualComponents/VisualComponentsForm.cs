@@ -530,19 +530,19 @@ namespace VisualComponents
                     switch (nIndex)
                     {
                         case 1:
-                            Document.Export(saveFileDialog.FileName, (FREngine.FileExportFormatEnum)FREngine.FileExportFormatEnum.FEF_RTF, null);
+                            Document.Export(saveFileDialog.FileName, FREngine.FileExportFormatEnum.FEF_RTF, null);
                             break;
                         case 2:
-                            Document.Export(saveFileDialog.FileName, (FREngine.FileExportFormatEnum)FREngine.FileExportFormatEnum.FEF_XLS, null);
+                            Document.Export(saveFileDialog.FileName, FREngine.FileExportFormatEnum.FEF_XLS, null);
                             break;
                         case 3:
-                            Document.Export(saveFileDialog.FileName, (FREngine.FileExportFormatEnum)FREngine.FileExportFormatEnum.FEF_XLSX, null);
+                            Document.Export(saveFileDialog.FileName, FREngine.FileExportFormatEnum.FEF_XLSX, null);
                             break;
                         case 4:
-                            Document.Export(saveFileDialog.FileName, (FREngine.FileExportFormatEnum)FREngine.FileExportFormatEnum.FEF_TextUnicodeDefaults, null);
+                            Document.Export(saveFileDialog.FileName, FREngine.FileExportFormatEnum.FEF_TextUnicodeDefaults, null);
                             break;
                         case 5:
-                            Document.Export(saveFileDialog.FileName, (FREngine.FileExportFormatEnum)FREngine.FileExportFormatEnum.FEF_DOCX, null);
+                            Document.Export(saveFileDialog.FileName, FREngine.FileExportFormatEnum.FEF_DOCX, null);
                             break;
                         default:
                             break;
@@ -580,12 +580,12 @@ namespace VisualComponents
                 // Must be set before SendMessage, because DefWndProc reads it.
                 DocumentPath = PutFolderName + FileName + FileType;
                 synthesizeIfNeed();
-                Document.Export(PutFolderName + FileName + FileType, (FREngine.FileExportFormatEnum)FREngine.FileExportFormatEnum.FEF_RTF, null);
+                Document.Export(PutFolderName + FileName + FileType, FREngine.FileExportFormatEnum.FEF_RTF, null);
 
-                // SendMessage is synchronous. DefWndProc handles 0x0401 before this call returns,
+                // SendMessage is synchronous. DefWndProc handles it before this call returns,
                 // so the file is opened and Application.Exit is requested before the buttons below
                 // are re-enabled.
-                SendMessage(this.Handle, 0x0401, 0, 0);
+                SendMessage(this.Handle, (uint)MSG.FINISHEXPOTR, 0, 0);
 
             }
             catch (Exception ex)
@@ -791,10 +791,10 @@ namespace VisualComponents
         protected override void DefWndProc (ref Message m) 
         {
 
-            // 0x0401 is MSG.FINISHEXPOTR from exportButton2. It opens the exported file with its
+            // MSG.FINISHEXPOTR comes from exportButton2. It opens the exported file with its
             // associated program and ends the application. Every other message gets default
             // handling.
-            if(m.Msg == 0x0401)
+            if(m.Msg == (int)MSG.FINISHEXPOTR)
             {
                 Process.Start(DocumentPath);
                 Application.Exit();
