@@ -81,9 +81,11 @@ namespace Tests
                     Assert.Equal(Color.Cyan.ToArgb(), b.GetPixel(50, 50).ToArgb());
             }
 
-            // Runs a job whose dialogs are answered as a user would: the program's message box by its
-            // second button (保存, 确定), a file dialog by Cancel, any other box closed.
-            void Answered(Action job)
+            // Runs a job whose dialogs are answered as a user would: the program's message box by the
+            // button at index (1: 保存, 确定; 2: 取消), a file dialog by typing saveAs and Save or, with
+            // none, by Cancel, any other box closed. The message boxes' texts are kept in shown.
+            string shown;
+            void Answered(Action job, int button = 1, string saveAs = null)
             {
                 Timer timer = new Timer { Interval = 300 };
                 timer.Tick += delegate
@@ -91,7 +93,16 @@ namespace Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
                     {
                         Button cancel = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Cancel");
-                        if (f.GetType() == typeof(Form)) Call(f.Controls.OfType<Button>().ElementAt(1), "OnClick", EventArgs.Empty);
+                        if (f.GetType() == typeof(Form))
+                        {
+                            shown += f.Controls.OfType<Label>().First().Text;
+                            Call(f.Controls.OfType<Button>().ElementAt(button), "OnClick", EventArgs.Empty);
+                        }
+                        else if (saveAs != null)
+                        {
+                            f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = saveAs;
+                            Call(f.Controls.OfType<Button>().First(b => b.Text == "Save"), "OnClick", EventArgs.Empty);
+                        }
                         else if (cancel != null) Call(cancel, "OnClick", EventArgs.Empty);
                         else f.Close();
                     }
@@ -108,6 +119,26 @@ namespace Tests
                 Answered(() => Click("btDocNew_Click"));
                 Assert.Equal(1, board.KoCheckModify());
             }
+
+            // 保存 of a new picture, named in another folder as a picture of the picture folder is
+            // named: the save goes to the picture folder, so the program asks before replacing that
+            // file, and 取消 keeps it.
+            public void SaveAsksBeforeReplacingThePictureFoldersFile()
+            {
+                string name = System.IO.Path.GetRandomFileName() + ".png";
+                string kept = System.IO.Path.Combine(Get<Veltetec.MainForm._DOC>("doc").FileDirs[0], name);
+                System.IO.File.Copy(Picture(20, 20, g => g.Clear(Color.Lime)), kept);
+                try
+                {
+                    Answered(() => Click("btDocSave_Click"), 2, System.IO.Path.Combine(System.IO.Path.GetTempPath(), name));
+                    Assert.Equal(Message(39), shown);
+                    using (Bitmap b = new Bitmap(kept))
+                        Assert.Equal(Color.Lime.ToArgb(), b.GetPixel(10, 10).ToArgb());
+                }
+                finally { System.IO.File.Delete(kept); }
+            }
+
+            static string Message(int index) { return Veltetec.oComponent2.oLang.oReadLangFromIni("MessageBox", index.ToString()).Split('/')[4]; }
 
             // 文档 ▸ OCR on the second of four boards: that board's picture is saved to its own file,
             // the one the OCR program is given.
@@ -220,6 +251,9 @@ namespace Tests
 
         [Fact]
         public void NewKeepsTheEditWhenItsSaveIsCancelled() { Run("NewKeepsTheEditWhenItsSaveIsCancelled"); }
+
+        [Fact]
+        public void SaveAsksBeforeReplacingThePictureFoldersFile() { Run("SaveAsksBeforeReplacingThePictureFoldersFile"); }
 
         [Fact]
         public void OcrSavesTheSelectedBoardToItsFile() { Run("OcrSavesTheSelectedBoardToItsFile"); }
