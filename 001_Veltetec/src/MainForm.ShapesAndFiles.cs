@@ -810,8 +810,7 @@ namespace Veltetec
                                 // old file.
                                 if (File.Exists(sdg00.FileName))
                                 {
-                                    string FilePath00 = sdg00.FileName;
-                                    olv.DelteFilesFromFilePath(FilePath00);
+                                    olv.DelteFilesFromFilePath(sdg00.FileName);
                                 }
 
                                 wnds.KoWindows[wnds.SelectedWindowIndex].KoSaveFile(sdg00.FileName, 0);
@@ -857,9 +856,6 @@ namespace Veltetec
         private void btDocSave_Click(object sender, EventArgs e)
         {
             FindControl(tabpDoc);
-            
-            // DirName is computed here but is not read later in this method.
-            string DirName = Path.GetDirectoryName(doc.FileDirs[0]);
 
             if (!string.IsNullOrEmpty(CurFilePath[wnds.SelectedWindowIndex]))
             {
@@ -896,8 +892,7 @@ namespace Veltetec
                         if (!string.Equals(chosenName, sdg00.FileName, StringComparison.OrdinalIgnoreCase) &&
                             MsgFromIni2(39) != (int)MessageBoxButtons.AbortRetryIgnore)
                             return;
-                        string FilePath00 = sdg00.FileName;
-                        olv.DelteFilesFromFilePath(FilePath00);
+                        olv.DelteFilesFromFilePath(sdg00.FileName);
                     }
 
                     wnds.KoWindows[wnds.SelectedWindowIndex].KoSaveFile(sdg00.FileName, 0);
@@ -954,8 +949,7 @@ namespace Veltetec
                                 {
                                     if (File.Exists(sdg00.FileName))
                                     {
-                                        string FilePath00 = sdg00.FileName;
-                                        olv.DelteFilesFromFilePath(FilePath00);
+                                        olv.DelteFilesFromFilePath(sdg00.FileName);
                                     }
 
                                     wnds.KoWindows[wnds.SelectedWindowIndex].KoSaveFile(sdg00.FileName, 0);

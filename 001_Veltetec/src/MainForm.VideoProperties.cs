@@ -49,8 +49,7 @@ namespace Veltetec
                                 // document list so the list does not show it twice after the save.
                                 if (File.Exists(snap.FileName))
                                 {
-                                    string FnOnly = snap.FileName;
-                                    olv.DelteFilesFromFilePath(FnOnly);
+                                    olv.DelteFilesFromFilePath(snap.FileName);
                                 }
                                 wnds.KoWindows[wnds.SelectedWindowIndex].KoSaveFile(snap.FileName, 0);
                                 // The list and CurFilePath are updated only when the file is saved
@@ -106,8 +105,7 @@ namespace Veltetec
                                 {
                                     if (File.Exists(snap.FileName))
                                     {
-                                        string FnOnly = snap.FileName;
-                                        olv.DelteFilesFromFilePath(FnOnly);
+                                        olv.DelteFilesFromFilePath(snap.FileName);
                                     }
                                     wnds.KoWindows[wnds.SelectedWindowIndex].KoSaveFile(snap.FileName, 0);
                                     if (Path.GetDirectoryName(snap.FileName) == doc.FileDirs[0] || Path.GetDirectoryName(snap.FileName) == doc.FileDirs[1])

@@ -39,8 +39,7 @@ namespace Veltetec
                     PropertyInfo propertyInfo = t.GetProperty("Handle",
                             BindingFlags.Instance | BindingFlags.NonPublic);
                     // Mono's ToolTip has no such property: the screen's handle (zero) measures alike.
-                    IntPtr retValue = propertyInfo == null ? IntPtr.Zero : (IntPtr)propertyInfo.GetValue(this, null);
-                    return retValue;
+                    return propertyInfo == null ? IntPtr.Zero : (IntPtr)propertyInfo.GetValue(this, null);
                 }
                 return IntPtr.Zero;
             }
