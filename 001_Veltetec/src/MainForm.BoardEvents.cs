@@ -156,7 +156,7 @@ namespace Veltetec
             // Arms the recorder tool on the selected pane. Function mode 6 is also what the other
             // document tools set before use.
             wnds.KoWindows[wnds.SelectedWindowIndex].KoUseTool((int)nnn);
-            wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode(6);
+            wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
         }
 
         //平移縮放
@@ -756,7 +756,7 @@ namespace Veltetec
             FindControl(tabpDoc);
             foreach (AxKoDrawLib.AxKoDraw dw in wnds.KoWindows)
             {
-                dw.KoSetFunctionMode(6);
+                dw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             // With no file in the selected pane, only a message is shown. The mode change above
             // has already been applied.
@@ -786,7 +786,7 @@ namespace Veltetec
             FindControl(tabpDoc);
             foreach (AxKoDrawLib.AxKoDraw dw in wnds.KoWindows)
             {
-                dw.KoSetFunctionMode(6);
+                dw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             if (String.IsNullOrEmpty(CurFilePath[wnds.SelectedWindowIndex]))
             {
@@ -828,7 +828,7 @@ namespace Veltetec
 
 			foreach (AxKoDrawLib.AxKoDraw dw in wnds.KoWindows)
 			{
-				dw.KoSetFunctionMode(6);
+				dw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
 				dw.KoSetParam(1, 0, (int)(GetCustomColor(System.Drawing.Color.Blue)));
 				dw.KoSetParam(0, 0, (int)(GetCustomColor(System.Drawing.Color.Blue)));
 				dw.KoSetParam(3, 0, 3);//設定線寬

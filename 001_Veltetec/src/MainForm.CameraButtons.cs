@@ -425,7 +425,7 @@ namespace Veltetec {
             foreach (AxKoDraw kp in wnds.KoWindows) {
                 // Every canvas is put into function mode 6 before the operation, so no canvas is
                 // still in an editing mode when the flip or zoom is applied.
-                kp.KoSetFunctionMode(6);
+                kp.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             if (WIFICam) {
                 if (tabMain.SelectedIndex == 0) {
@@ -476,7 +476,7 @@ namespace Veltetec {
             FindControl(tabpDoc);
 
             foreach (AxKoDraw kp in wnds.KoWindows) {
-                kp.KoSetFunctionMode(6);
+                kp.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             if (WIFICam) {
                 if (tabMain.SelectedIndex == 0)
@@ -596,7 +596,7 @@ namespace Veltetec {
 
 
             foreach (AxKoDraw kp in wnds.KoWindows) {
-                kp.KoSetFunctionMode(6);
+                kp.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             if (WIFICam) {
                 if (tabMain.SelectedIndex == 0) {
@@ -625,7 +625,7 @@ namespace Veltetec {
                     foreach (int i in wnds.OperationWindowIndex) {
                         if (wnds.Locked_Style == 0) {
                             wnds.KoWindows[i].KoCanvasZoom(tbZoom.Value, 100);
-                            wnds.KoWindows[i].KoSetFunctionMode(6);
+                            wnds.KoWindows[i].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                         } else {
                             // In locked mode each window keeps its own zoom in DocZoomValue and is
                             // stepped independently, also floored at 1. The shared slider drives
@@ -633,7 +633,7 @@ namespace Veltetec {
                             DocZoomValue[i]--;
                             DocZoomValue[i] = DocZoomValue[i] <= 1 ? 1 : DocZoomValue[i];
                             wnds.KoWindows[i].KoCanvasZoom(DocZoomValue[i], 100);
-                            wnds.KoWindows[i].KoSetFunctionMode(6);
+                            wnds.KoWindows[i].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                         }
                     }
                 }
@@ -665,12 +665,12 @@ namespace Veltetec {
                     foreach (int i in wnds.OperationWindowIndex) {
                         if (wnds.Locked_Style == 0) {
                             wnds.KoWindows[i].KoCanvasZoom(tbZoom.Value, 100);
-                            wnds.KoWindows[i].KoSetFunctionMode(6);
+                            wnds.KoWindows[i].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                         } else {
                             DocZoomValue[i]--;
                             DocZoomValue[i] = DocZoomValue[i] <= 1 ? 1 : DocZoomValue[i];
                             wnds.KoWindows[i].KoCanvasZoom(DocZoomValue[i], 100);
-                            wnds.KoWindows[i].KoSetFunctionMode(6);
+                            wnds.KoWindows[i].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                         }
                     }
                 }
@@ -685,7 +685,7 @@ namespace Veltetec {
         {
             FindControl(tabpDoc);
             foreach (AxKoDraw kp in wnds.KoWindows) {
-                kp.KoSetFunctionMode(6);
+                kp.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             if (WIFICam) {
                 if (tabMain.SelectedIndex == 0) {
@@ -705,7 +705,7 @@ namespace Veltetec {
                     // Enabling the timer again during a drag only keeps it running. The zoom is
                     // applied when it next fires.
                     tmrZoom.Enabled = true;
-                    wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode(6);
+                    wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
             } else {
                 if (tabMain.SelectedIndex == 0 || tabMain.SelectedIndex == 1) {
@@ -723,7 +723,7 @@ namespace Veltetec {
                 } else if (tabMain.SelectedIndex == 2) {
 
                     tmrZoom.Enabled = true;
-                    wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode(6);
+                    wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
             }
         }

@@ -32,7 +32,7 @@ namespace Veltetec
                 foreach (int num in this.wnds.VisibleWindowIndex)
                 {
                     this.wnds.KoWindows[num].Visible = false;
-                    this.wnds.KoWindows[num].KoSetFunctionMode(6);
+                    this.wnds.KoWindows[num].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
                 this.pnPosition.Visible = false;
                 this.lvDoc.Dock = DockStyle.Fill;
@@ -44,7 +44,7 @@ namespace Veltetec
                 foreach (int num2 in this.wnds.VisibleWindowIndex)
                 {
                     this.wnds.KoWindows[num2].Visible = true;
-                    this.wnds.KoWindows[num2].KoSetFunctionMode(6);
+                    this.wnds.KoWindows[num2].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
                 this.lvDoc.Dock = DockStyle.Right;
                 this.lvDoc.View = View.LargeIcon;
@@ -215,7 +215,7 @@ namespace Veltetec
             this.FindControl(this.tabpDoc);
             foreach (AxKoDraw draw in this.wnds.KoWindows)
             {
-                draw.KoSetFunctionMode(6);
+                draw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             if (this.WIFICam)
             {
@@ -371,7 +371,7 @@ namespace Veltetec
             this.FindControl(this.tabpDoc);
             foreach (AxKoDraw draw in this.wnds.KoWindows)
             {
-                draw.KoSetFunctionMode(6);
+                draw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             if (this.WIFICam)
             {
@@ -486,7 +486,7 @@ namespace Veltetec
             this.FindControl(this.tabpDoc);
             foreach (AxKoDraw draw in this.wnds.KoWindows)
             {
-                draw.KoSetFunctionMode(6);
+                draw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             // A previous or next file is looked up only when the window already has one. An empty
             // window gets message 9, and the slider is reset in either case.
@@ -518,7 +518,7 @@ namespace Veltetec
             this.FindControl(this.tabpDoc);
             foreach (AxKoDraw draw in this.wnds.KoWindows)
             {
-                draw.KoSetFunctionMode(6);
+                draw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             string nextFilePath = this.olv.GetNextFilePath(this.CurFilePath[this.wnds.SelectedWindowIndex]);
             if (!string.IsNullOrEmpty(this.CurFilePath[this.wnds.SelectedWindowIndex]))
@@ -820,7 +820,7 @@ namespace Veltetec
             this.FindControl(this.tabpDoc);
             foreach (AxKoDraw draw in this.wnds.KoWindows)
             {
-                draw.KoSetFunctionMode(6);
+                draw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             string szPathToWrite = this.CurFilePath[this.wnds.SelectedWindowIndex];
             if (!string.IsNullOrEmpty(this.CurFilePath[this.wnds.SelectedWindowIndex]))
@@ -906,7 +906,7 @@ namespace Veltetec
             this.FindControl(this.tabpDoc);
             foreach (AxKoDraw draw in this.wnds.KoWindows)
             {
-                draw.KoSetFunctionMode(6);
+                draw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
             this.HiddenOCR = false;
             // The selected window is saved to its own path before that path is read as the OCR

@@ -25,7 +25,7 @@ namespace Veltetec
 				{
 					// Mode 0 is set before the entity type and texture, so those apply to the mode
 					// just chosen.
-					Wnd.KoSetFunctionMode(0);
+					Wnd.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
 					Wnd.KoSetEntityType((int)EDrawEntity.edTextureMarker);
 					Wnd.KoSetParam((int)EDrawArgument.argSetCurTexture, 0, 1);
 				}
@@ -45,7 +45,7 @@ namespace Veltetec
 			{
 				foreach (AxKoDraw Wnd in wnds.KoWindows)
 				{
-					Wnd.KoSetFunctionMode(0);
+					Wnd.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
 					Wnd.KoSetEntityType((int)EDrawEntity.edShapeFill);
 					Wnd.KoSetParam((int)EDrawArgument.argSetCurStyle, 0, 1);
 				}
@@ -383,7 +383,7 @@ namespace Veltetec
 			{
 				foreach (AxKoDraw Wnd in wnds.KoWindows)
 				{
-					Wnd.KoSetFunctionMode(0);
+					Wnd.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
 					Wnd.KoSetEntityType((int)EDrawEntity.edTable);
 				}
 			}
@@ -419,7 +419,7 @@ namespace Veltetec
 			{
 				foreach (AxKoDraw Wnd in wnds.KoWindows)
 				{
-					Wnd.KoSetFunctionMode(0);
+					Wnd.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
 					Wnd.KoSetEntityType((int)EDrawEntity.edText);
 				}
 			}

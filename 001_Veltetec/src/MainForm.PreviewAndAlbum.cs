@@ -37,7 +37,7 @@ namespace Veltetec{
             foreach (AxKoDrawLib.AxKoDraw axkodraw in wnds.KoWindows)
             {
 
-                axkodraw.KoSetFunctionMode(6);
+                axkodraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
 
             if (WIFICam)
@@ -89,7 +89,7 @@ namespace Veltetec{
                                 // and fit-to-width.
                                 wnds.KoWindows[nIndex].KoCanvasZoom(tbZoom.Value, 100);
     
-                                wnds.KoWindows[nIndex].KoSetFunctionMode(6);
+                                wnds.KoWindows[nIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
     
                             }
                             else
@@ -102,7 +102,7 @@ namespace Veltetec{
     
                                 wnds.KoWindows[nIndex].KoCanvasZoom(DocZoomValue[nIndex], 100);
     
-                                wnds.KoWindows[nIndex].KoSetFunctionMode(6);
+                                wnds.KoWindows[nIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                             }
                     }
                 }
@@ -146,7 +146,7 @@ namespace Veltetec{
                             {
                                 wnds.KoWindows[nIndex].KoCanvasZoom(tbZoom.Value, 100);
     
-                                wnds.KoWindows[nIndex].KoSetFunctionMode(6);
+                                wnds.KoWindows[nIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
     
                             }
                             else
@@ -157,7 +157,7 @@ namespace Veltetec{
     
                                 wnds.KoWindows[nIndex].KoCanvasZoom(DocZoomValue[nIndex], 100);
     
-                                wnds.KoWindows[nIndex].KoSetFunctionMode(6);
+                                wnds.KoWindows[nIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                             }
                     }
                 }
@@ -332,7 +332,7 @@ namespace Veltetec{
             foreach (AxKoDrawLib.AxKoDraw axkodraw in wnds.KoWindows)
             {
 
-                axkodraw.KoSetFunctionMode(6);
+                axkodraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
 
             if (WIFICam)
@@ -345,7 +345,7 @@ namespace Veltetec{
                             // used only with this fixed percentage.
                             wnds.KoWindows[nIndex].KoCanvasZoom(100, -1);
 
-                            wnds.KoWindows[nIndex].KoSetFunctionMode(6);
+                            wnds.KoWindows[nIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                     }
                 }
                 else if (tabMain.SelectedIndex == 0)//小视频界面
@@ -365,7 +365,7 @@ namespace Veltetec{
                     {
                             wnds.KoWindows[nIndex].KoCanvasZoom(100, -1);
 
-                            wnds.KoWindows[nIndex].KoSetFunctionMode(6);
+                            wnds.KoWindows[nIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                     }
                 }
                 else//小视频界面
@@ -392,7 +392,7 @@ namespace Veltetec{
             foreach (AxKoDrawLib.AxKoDraw axkodraw in wnds.KoWindows)
             {
 
-                axkodraw.KoSetFunctionMode(6);
+                axkodraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
 
             if(WIFICam)
@@ -446,7 +446,7 @@ namespace Veltetec{
             foreach (AxKoDrawLib.AxKoDraw axkodraw in wnds.KoWindows)
             {
 
-                axkodraw.KoSetFunctionMode(6);
+                axkodraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
 
             if (WIFICam)
@@ -458,7 +458,7 @@ namespace Veltetec{
                             // A first argument of -2 means fit the canvas to the window width.
                             wnds.KoWindows[nIndex].KoCanvasZoom(-2, 100);
 
-                            wnds.KoWindows[nIndex].KoSetFunctionMode(6);
+                            wnds.KoWindows[nIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                     }
 
                 }
@@ -479,7 +479,7 @@ namespace Veltetec{
                     {
                             wnds.KoWindows[nIndex].KoCanvasZoom(-2, 100);
 
-                            wnds.KoWindows[nIndex].KoSetFunctionMode(6);
+                            wnds.KoWindows[nIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                     }
 
                 }
@@ -506,7 +506,7 @@ namespace Veltetec{
             foreach (AxKoDrawLib.AxKoDraw axkodraw in wnds.KoWindows)
             {
 
-                axkodraw.KoSetFunctionMode(6);
+                axkodraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
 
             if (WIFICam)
@@ -519,7 +519,7 @@ namespace Veltetec{
                         wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFullScreen(1);
     
                         wnds.KoWindows[wnds.SelectedWindowIndex].KoCanvasZoom(-1, 100);
-                        wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode(6);
+                        wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
                 else if (tabMain.SelectedIndex == 0)//视频窗口
                 {
@@ -538,7 +538,7 @@ namespace Veltetec{
                         wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFullScreen(1);
     
                         wnds.KoWindows[wnds.SelectedWindowIndex].KoCanvasZoom(-1, 100);
-                        wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode(6);
+                        wnds.KoWindows[wnds.SelectedWindowIndex].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
                 else//视频窗口
                 {
@@ -829,7 +829,7 @@ namespace Veltetec{
                 foreach (AxKoDrawLib.AxKoDraw axkodraw in wnds.KoWindows)
                 {
 
-                    axkodraw.KoSetFunctionMode(6);
+                    axkodraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
             }
 
@@ -1276,7 +1276,7 @@ namespace Veltetec{
             foreach (AxKoDrawLib.AxKoDraw axkodraw in wnds.KoWindows)
             {
                 
-                axkodraw.KoSetFunctionMode(6);
+                axkodraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
             }
 
             // Selected switches to the full list view; unselected brings the drawing windows back
@@ -1293,7 +1293,7 @@ namespace Veltetec{
                 foreach (int i in wnds.VisibleWindowIndex)//20130725
                 {
                     wnds.KoWindows[i].Visible = false;
-                    wnds.KoWindows[i].KoSetFunctionMode(6);
+                    wnds.KoWindows[i].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
 
                 listViewer();          //文件列表模式
@@ -1307,7 +1307,7 @@ namespace Veltetec{
                 foreach (int i in wnds.VisibleWindowIndex)//20130725
                 {
                     wnds.KoWindows[i].Visible = true;
-                    wnds.KoWindows[i].KoSetFunctionMode(6);
+                    wnds.KoWindows[i].KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
 
                 lvDoc.Dock = DockStyle.Right;

@@ -717,7 +717,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(0);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
                     koDraw.KoSetEntityType(1);
                 }
               
@@ -726,7 +726,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(6);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
                    
             }
@@ -741,7 +741,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(0);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
                     koDraw.KoSetEntityType(13);
                 }
                   
@@ -750,7 +750,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(6);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
                   
             }
@@ -765,7 +765,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(0);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
                     koDraw.KoSetEntityType(15);
                 }
                   
@@ -774,7 +774,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(6);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
                    
             }
@@ -789,7 +789,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(0);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
                     koDraw.KoSetEntityType(14);
                 }
                   
@@ -798,7 +798,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(6);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
                   
             }
@@ -813,7 +813,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(0);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
                     koDraw.KoSetEntityType(16);
                 }
                    
@@ -822,7 +822,7 @@ namespace Veltetec
             {
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
-                    koDraw.KoSetFunctionMode(6);
+                    koDraw.KoSetFunctionMode((int)EDrawFunction.edfSelectMode);
                 }
                    
             }
