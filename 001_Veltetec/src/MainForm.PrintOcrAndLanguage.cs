@@ -708,8 +708,8 @@ namespace Veltetec
 
         /// <summary>
         /// The drawing tool is applied to every window, so switching windows keeps the tool. When
-        /// selected, function mode 0 is set together with the tool's entity type (1 for pencil).
-        /// When deselected, only mode 6 is set.
+        /// selected, the insert mode is set together with the tool's entity type (etPencil here).
+        /// When deselected, only the select mode is set.
         /// </summary>
         private void btPencil_Click(object sender, EventArgs e)
         {
@@ -718,7 +718,7 @@ namespace Veltetec
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
                     koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
-                    koDraw.KoSetEntityType(1);
+                    koDraw.KoSetEntityType((int)EEntityType.etPencil);
                 }
               
             }
@@ -742,7 +742,7 @@ namespace Veltetec
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
                     koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
-                    koDraw.KoSetEntityType(13);
+                    koDraw.KoSetEntityType((int)EEntityType.etPen);
                 }
                   
             }
@@ -766,7 +766,7 @@ namespace Veltetec
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
                     koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
-                    koDraw.KoSetEntityType(15);
+                    koDraw.KoSetEntityType((int)EEntityType.etChineseBrush);
                 }
                   
             }
@@ -790,7 +790,7 @@ namespace Veltetec
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
                     koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
-                    koDraw.KoSetEntityType(14);
+                    koDraw.KoSetEntityType((int)EEntityType.etChalk);
                 }
                   
             }
@@ -814,7 +814,7 @@ namespace Veltetec
                 foreach (AxKoDraw koDraw in wnds.KoWindows)
                 {
                     koDraw.KoSetFunctionMode((int)EDrawFunction.edfInsertMode);
-                    koDraw.KoSetEntityType(16);
+                    koDraw.KoSetEntityType((int)EEntityType.etBrush);
                 }
                    
             }
