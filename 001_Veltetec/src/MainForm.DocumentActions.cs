@@ -152,7 +152,7 @@ namespace Veltetec
             string str3 = Path.Combine(this.dev.szSnapFileDir, szFileToSave);
             // Width and height go through Math.Abs because the selection can be dragged in any
             // direction, which gives negative sizes.
-            this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoCrop(Math.Min(this.capForm.RectSelected.Left, this.capForm.RectSelected.Right), Math.Min(this.capForm.RectSelected.Top, this.capForm.RectSelected.Bottom), Math.Abs(this.capForm.RectSelected.Width), Math.Abs(this.capForm.RectSelected.Height));
+            this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoCrop(this.capForm.RectSelected.X, this.capForm.RectSelected.Y, Math.Abs(this.capForm.RectSelected.Width), Math.Abs(this.capForm.RectSelected.Height));
             this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoSaveFile(str3, 0);
             this.olv.LoadDoc2ListView(str3, IntPtr.Zero);
             // The window now tracks the newly saved crop, so later save, copy and email actions
@@ -196,7 +196,7 @@ namespace Veltetec
                 }
                 // KoCrop2 writes the cut region straight to filePath. The canvas is left
                 // uncropped, unlike the OK path, which crops the canvas itself.
-                this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoCrop2(Math.Min(this.capForm.RectSelected.Left, this.capForm.RectSelected.Right), Math.Min(this.capForm.RectSelected.Top, this.capForm.RectSelected.Bottom), Math.Abs(this.capForm.RectSelected.Width), Math.Abs(this.capForm.RectSelected.Height), filePath);
+                this.wnds.KoWindows[this.wnds.SelectedWindowIndex].KoCrop2(this.capForm.RectSelected.X, this.capForm.RectSelected.Y, Math.Abs(this.capForm.RectSelected.Width), Math.Abs(this.capForm.RectSelected.Height), filePath);
             }
             dialog.Dispose();
             this.capForm.Close();

@@ -8,8 +8,8 @@ using System.ComponentModel;
 namespace Veltetec
 {
     /// <summary>
-    /// Owner-drawn tooltip. Popup sizes the window from the control's tooltip text and FontText, and Draw paints
-    /// e.ToolTipText centred in that family at 9 points.
+    /// Owner-drawn tooltip. Popup sizes the window from the control's tooltip text and FontText,
+    /// and Draw paints e.ToolTipText centred in that family at 9 points.
     /// </summary>
     class oToolTip : ToolTip
     {
