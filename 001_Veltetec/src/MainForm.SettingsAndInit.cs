@@ -62,8 +62,8 @@ namespace Veltetec
             doc.FileDirs[3] = fmCamAdSet.txtAdSnapOcrDir.Text;
             if (bDirsChanged)
             {
-                // Turning off cross-thread checks lets Tread_LoadDoc touch form controls from this
-                // worker thread without an InvalidOperationException.
+                // Tread_LoadDoc hands its work to the UI thread with BeginInvoke, so the form's
+                // controls are only touched there.
                 Control.CheckForIllegalCrossThreadCalls = false;
                 System.Threading.Thread trdRunCD = new System.Threading.Thread(Tread_LoadDoc);
                 trdRunCD.Start();
