@@ -246,7 +246,8 @@ namespace Veltetec {
                             }
                         }
                         Control.CheckForIllegalCrossThreadCalls = false;
-                        // The document list load is queued from a background thread after preview setup.
+                        // The document list load is queued from a background thread after preview
+                        // setup.
                         oThread = new Thread(Tread_LoadDoc);
                         oThread.Start();
                     }

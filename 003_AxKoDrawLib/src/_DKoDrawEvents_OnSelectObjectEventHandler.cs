@@ -1,6 +1,3 @@
-using System.Windows.Forms;
-using Microsoft.Win32;
-
 namespace AxKoDrawLib
 {
     /// <summary>
